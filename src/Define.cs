@@ -102,7 +102,9 @@ namespace CurrentMonitor
             }
             else
             {
-                CurPath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + MyCompany + @"\" + Properties.Resources.app_name;
+                // GetFullPath gives the plain form of the path, so that the watcher on it reports
+                // the same strings that the file scan lists.
+                CurPath = Path.GetFullPath(Environment.GetFolderPath(Environment.SpecialFolder.Personal) + MyCompany + @"\" + Properties.Resources.app_name);
             }
             // Creating the folder here lets LogPath and the data subfolders assume CurPath exists.
             if (!Directory.Exists(CurPath))

@@ -1107,15 +1107,15 @@ namespace CurrentMonitor
         }
 
         /// <summary>
-        /// Drops the last num backslash-separated segments. Example: with num 3,
-        /// C:\Logs\Unit1\Data\a.xml becomes C:\Logs. The path needs at least num backslashes;
+        /// Drops the last num separator-separated segments. Example: with num 3,
+        /// C:\Logs\Unit1\Data\a.xml becomes C:\Logs. The path needs at least num separators;
         /// otherwise LastIndexOf gives -1 and Remove throws ArgumentOutOfRangeException.
         /// </summary>
         public static string RetGetFolderName(string path, int num)
         {
             for (;num != 0;num--)
             {
-                path = path.Remove(path.LastIndexOf(@"\"));
+                path = path.Remove(path.LastIndexOf(Path.DirectorySeparatorChar));
             }
             return path;
         }
@@ -1370,7 +1370,7 @@ namespace CurrentMonitor
             {
                 for (int i = 0; i < dirs.Count(); i++)
                 {
-                    dataDirs[i] = dirs[i] + "\\Data";
+                    dataDirs[i] = Path.Combine(dirs[i], "Data");
                 }
             }
             else
@@ -1381,7 +1381,7 @@ namespace CurrentMonitor
                     {
                         if (dirs[i] != null)
                         {
-                            dataDirs[i] = dirs[i] + "\\Data";
+                            dataDirs[i] = Path.Combine(dirs[i], "Data");
                             shareFol.Add(dataDirs[i]);
                         }
                     }
