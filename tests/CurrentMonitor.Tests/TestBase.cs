@@ -43,14 +43,14 @@ namespace CurrentMonitor.Tests
         protected static string Ch(string unit, string upper, string lower, params string[] samples)
         {
             var sb = new StringBuilder();
-            sb.AppendFormat("<ch><unit>{0}</unit><upper_limit>{1}</upper_limit><lower_limit>{2}</lower_limit>", unit, upper, lower);
-            sb.AppendFormat("<current count=\"{0}\">", samples.Length);
+            sb.AppendFormat("<ch>\n <unit>{0}</unit>\n <upper_limit>{1}</upper_limit>\n <lower_limit>{2}</lower_limit>\n", unit, upper, lower);
+            sb.AppendFormat(" <current count=\"{0}\">\n", samples.Length);
             foreach (string v in samples)
             {
                 string[] p = v.Split('=');
-                sb.AppendFormat("<v t=\"{0}\"{2}>{1}</v>", p[0], p[1], p.Length > 2 ? " valid=\"" + p[2] + "\"" : "");
+                sb.AppendFormat("  <v t=\"{0}\"{2}>{1}</v>\n", p[0], p[1], p.Length > 2 ? " valid=\"" + p[2] + "\"" : "");
             }
-            return sb.Append("</current></ch>").ToString();
+            return sb.Append(" </current>\n</ch>").ToString();
         }
 
         protected static string LogXml(string baseName, string remote, string model, string battery, params string[] channels)
