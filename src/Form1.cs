@@ -166,7 +166,8 @@ namespace CurrentMonitor
                                         if (values[j] == _dataInfoList[k].file_path)
                                         {
                                             info.member_path.Add(values[j]);
-                                            info.member_base.Add(_dataInfoList[k].base_name);
+                                            // A unit without a base is kept as "", as the groups dialog gives it.
+                                            info.member_base.Add(_dataInfoList[k].base_name ?? "");
                                             info.member_remote.Add(_dataInfoList[k].remote_name);
                                             judge = true;
                                             break;
@@ -190,7 +191,7 @@ namespace CurrentMonitor
                 {
                     // sel_group_no is the combo index saved at close; 0 is all units.
                     int no = Convert.ToInt32(global::CurrentMonitor.Properties.Settings.Default.sel_group_no);
-                    if (sel_Group.Items.Count > no + 1)
+                    if (sel_Group.Items.Count > no)
                     {
                        sel_Group.SelectedIndex = no;                
                     }
@@ -498,7 +499,8 @@ namespace CurrentMonitor
                     }
                     else
                     {
-                        if (Leg.Cells["C_cur"].BackColor == System.Drawing.Color.Yellow)
+                        // Not when the upper limit above has just painted it.
+                        if (Leg.Cells["C_cur"].BackColor == System.Drawing.Color.Yellow && !(dinfo.upper[i] != "" && Convert.ToDouble(dinfo.upper[i]) < val2))
                         {
                             Leg.Cells["C_cur"].BackColor = System.Drawing.Color.White;
                             Leg.Cells["C_cur"].ToolTip = "";
@@ -806,8 +808,8 @@ namespace CurrentMonitor
                             for (int j = 0; j < g_info.Count; j++)
                             {
                                 // The three member lists are parallel, so the same k is removed
-                                // from each.
-                                for (int k = 0; k < g_info[j].member_path.Count; k++)
+                                // from each, walked backwards like the lists above.
+                                for (int k = g_info[j].member_path.Count - 1; k > -1; k--)
                                 {
                                     if (RetGetFolderName(g_info[j].member_path[k], 3) == path)
                                     {
@@ -1495,7 +1497,6 @@ namespace CurrentMonitor
             for (int i = 0; i < dgv.Rows.Count; i++)
             {
                 string path = dgv["FilePath", i].Value.ToString();
-                string parent = dgv["BaseUnit", i].Value.ToString();
                 if (p == 1)
                 {
                     if (path == name && dgv["RemoteUnit", i].Value.ToString() == text)
@@ -2072,7 +2073,7 @@ namespace CurrentMonitor
                 for (int k = 0; k < buff1.Count; k++)
                 {
                     // グループ設定でTreeViewがないとき順番は日付から検索
-                    if (dgv["BaseUnit", j].Value.ToString() == buff1[k] && dgv["RemoteUnit", j].Value.ToString() == buff2[k] && dgv["FilePath", j].Value.ToString() == buff3[k])
+                    if (Convert.ToString(dgv["BaseUnit", j].Value) == buff1[k] && dgv["RemoteUnit", j].Value.ToString() == buff2[k] && dgv["FilePath", j].Value.ToString() == buff3[k])
                     {
                         // With no top node, member rows are shown without consulting the tree.
                         if (tView[i - 1].TopNode == null)
@@ -2878,11 +2879,11 @@ namespace CurrentMonitor
 
             //対象のデータ情報に子機情報を記録
             DialogResult dialogResult = settingForm.ShowDialog();
-            // g_info takes the dialog's list whatever button closed it. OK applies new groups
+            // g_info takes the dialog's list unless it was cancelled. OK applies new groups
             // (flag 1) and changed groups (flag 2), No deletes group buf, Abort only selects it,
             // and Yes renames it. The combo index is the group index + 1.
             int buf = settingForm.index;
-            g_info = settingForm.g_info_temp;
+            if (dialogResult != DialogResult.Cancel) g_info = settingForm.g_info_temp;
             if (dialogResult == DialogResult.OK)
             {
                 // 変更があるものは各Groupを修正

@@ -68,17 +68,8 @@ namespace CurrentMonitor
                     // convert NaN.
                     if (!double.IsNaN(series.Points[i].XValue))
                     {
-                        DateTime tmp = DateTime.FromOADate(series.Points[i].XValue);
-                        DateTime tmp2;
-                        if (Properties.Settings.Default.op_summer_time)
-                        {
-                            tmp2 = tmp.AddMinutes(dinfo.dst_bias);
-                        }
-                        else
-                        {
-                            tmp2 = tmp.AddMinutes(-dinfo.dst_bias);
-                        }
-                        series.Points[i].XValue = tmp2.ToOADate();
+                        // Only the text changes; the point keeps its time.
+                        DateTime tmp2 = DateTime.FromOADate(series.Points[i].XValue);
 
                         if (series.Points[i].ToolTip != "")
                         {

@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace CurrentMonitor.Tests
+{
+    public class WatcherTests : TestBase
+    {
+        const long T0 = 1700000000;
+
+        static string Log(string remote, params string[] samples)
+        {
+            return LogXml("Base1", remote, "TR-71", "5", Ch("°C", "", "", samples));
+        }
+
+        static bool HasRow(Form1 f, string remote)
+        {
+            return Get<DataGridView>(f, "dgv").Rows.Cast<DataGridViewRow>().Any(r => (string)r.Cells["RemoteUnit"].Value == remote);
+        }
+
+        static bool HasNode(Form1 f, string remote)
+        {
+            return Get<TreeView>(f, "treeView1").Nodes.Cast<TreeNode>().Any(b => b.Text == remote || b.Nodes.Cast<TreeNode>().Any(n => n.Text == remote));
+        }
+
+        [Fact]
+        public void LiveFiles_ChangedNewAndDeletedLogsFollowInRowsTreeAndGraph()
+        {
+            WriteLog(SaveDir, "U1", "a.xml", Log("R1", T0 + "=1.0"));
+            string b = WriteLog(SaveDir, "U2", "b.xml", Log("R2", T0 + "=2.0"));
+            using (var f = Shown())
+            {
+                var dgv = Get<DataGridView>(f, "dgv");
+                Call(f, "dgv_CellContentClick_1", dgv, new DataGridViewCellEventArgs(dgv.Columns["Display"].Index, Row(f, "R2").Index));
+                var series = Form1.g_dlg.g_disp[0].chart1.Series[0];
+                WaitFor(() => false, 300);   // lets the watcher settle
+
+                // Changed: R2's row, legend and graph take the new samples; R1's row stays.
+                File.WriteAllText(b, Log("R2", T0 + "=2.0", (T0 + 600) + "=2.5", (T0 + 1200) + "=3.5"));
+                Assert.True(WaitFor(() => (string)Row(f, "R2").Cells["Current"].Value == "3.5 °C"));
+                Assert.Equal("2023-11-14 22:33", Row(f, "R2").Cells["LastT"].Value);
+                Assert.Equal("1.0 °C", Row(f, "R1").Cells["Current"].Value);
+                Assert.Equal(new[] { 2.0, 2.5, 3.5 }, series.Points.Select(p => p.YValues[0]));
+                Assert.Equal("3.5", Form1.g_dlg.g_disp[0].chart1.Legends[0].CustomItems[1].Cells["C_cur"].Text);
+
+                // Rewritten again: skipped while its write time is under 10 s after the last
+                // handled one, taken once it is later.
+                File.WriteAllText(b, Log("R2", T0 + "=2.0", (T0 + 600) + "=2.5", (T0 + 1200) + "=3.5", (T0 + 1800) + "=4.5"));
+                WaitFor(() => false, 1000);
+                Assert.Equal("3.5 °C", Row(f, "R2").Cells["Current"].Value);
+                File.SetLastWriteTime(b, DateTime.Now.AddSeconds(15));
+                Assert.True(WaitFor(() => (string)Row(f, "R2").Cells["Current"].Value == "4.5 °C"));
+
+                // Created: a new unit's log, moved in whole, adds a row and a node. (Mono's watcher
+                // misses files written into a folder made the instant before, and may raise a
+                // written file's Changed before its Created.)
+                string c = Path.GetTempFileName();
+                File.WriteAllText(c, LogXml(null, "Solo", "TR-71", "5", Ch("%", "", "", T0 + "=40")));
+                File.Move(c, Path.Combine(SaveDir, "U1", "Data", "c.xml"));
+                Assert.True(WaitFor(() => HasRow(f, "Solo") && HasNode(f, "Solo")));
+                Assert.Equal("40 %", Row(f, "Solo").Cells["Current"].Value);
+
+                // Deleted: its row and node go, the others stay.
+                File.Delete(b);
+                Assert.True(WaitFor(() => !HasRow(f, "R2") && !HasNode(f, "R2")));
+                Assert.True(HasRow(f, "R1") && HasNode(f, "R1") && HasRow(f, "Solo"));
+            }
+        }
+
+        [Fact]
+        public void WatcherError_IsAppendedToLogTxt()
+        {
+            using (var f = new Form1())
+            {
+                var overflow = new InternalBufferOverflowException();
+                Call(f, "OnError", null, new ErrorEventArgs(overflow));
+                Call(f, "OnError", null, new ErrorEventArgs(new IOException("x")));
+
+                string log = File.ReadAllText(Path.Combine(SaveDir, "Log.txt"));
+                Assert.Contains(Properties.Resources.watcher_err_over + overflow.Message, log);
+                Assert.Equal(2, log.Split(new[] { Properties.Resources.watcher_err }, StringSplitOptions.None).Length - 1);
+            }
+        }
+
+        [Fact]
+        public void DelMenu_DeletesTheSelectedLogOnceConfirmed()
+        {
+            WriteLog(SaveDir, "U1", "a.xml", Log("R1", T0 + "=1.0"));
+            string b = WriteLog(SaveDir, "U1", "b.xml", Log("R2", T0 + "=2.0"));
+            using (var f = Shown())
+            {
+                var tree = Get<TreeView>(f, "treeView1");
+                tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "R2");
+
+                Answer(DialogResult.Cancel);
+                Call(f, "DelMenu_Click", null, EventArgs.Empty);
+                Assert.True(File.Exists(b));
+
+                Answer(DialogResult.OK);
+                Call(f, "DelMenu_Click", null, EventArgs.Empty);
+                Assert.False(File.Exists(b));
+                Assert.True(WaitFor(() => !HasRow(f, "R2") && !HasNode(f, "R2")));
+                Assert.True(HasRow(f, "R1") && HasNode(f, "R1"));
+            }
+        }
+
+        /// <summary>The watchers raise their events through the form, which needs its window.</summary>
+        static Form1 Shown()
+        {
+            var f = new Form1();
+            f.Show();
+            return f;
+        }
+
+        static void Answer(DialogResult answer)
+        {
+            WhenShown<Form>(m => m.DialogResult = answer, m => m.Text == Properties.Resources.group_confirm_title);
+        }
+    }
+}
