@@ -1478,7 +1478,7 @@ namespace CurrentMonitor
                                 return;
                             }
                         }
-                        else if (e.Node.ImageIndex == 0 && dgv["BaseUnit", i].Value.ToString() == e.Node.Text)
+                        else if (e.Node.ImageIndex == 0 && Convert.ToString(dgv["BaseUnit", i].Value) == e.Node.Text)
                         {
                             dgv.Rows[i].Visible = false;
                         }
@@ -1512,14 +1512,14 @@ namespace CurrentMonitor
 
                     if (selend == 0)
                     {
-                        if (dgv["BaseUnit", i].Value.ToString() == text)
+                        if (Convert.ToString(dgv["BaseUnit", i].Value) == text)
                         {
                             dgv.Rows[i].Visible = true;
                         }
                     }
                     else
                     {
-                        if (dgv["BaseUnit", i].Value.ToString() == text)
+                        if (Convert.ToString(dgv["BaseUnit", i].Value) == text)
                         {
                             for (int j = 0; j < g_info[selend - 1].member_path.Count; j++)
                             {

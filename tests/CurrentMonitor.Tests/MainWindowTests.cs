@@ -82,10 +82,12 @@ namespace CurrentMonitor.Tests
         {
             WriteLog(SaveDir, "U1", "a.xml", LogXml("Base1", "R1", "TR-71", "5", Ch("°C", "", "", T0 + "=1")));
             WriteLog(SaveDir, "U1", "b.xml", LogXml("Base1", "R2", "TR-71", "5", Ch("°C", "", "", T0 + "=1")));
+            WriteLog(SaveDir, "U2", "c.xml", LogXml(null, "Solo", "TR-71", "5", Ch("°C", "", "", T0 + "=1")));
             using (var f = new Form1())
             {
                 var tree = Get<TreeView>(f, "treeView1");
-                TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "R1");
+                TreeNode parent = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Base1");
+                TreeNode node = parent.Nodes.Cast<TreeNode>().Single(n => n.Text == "R1");
 
                 node.Checked = false;
                 Call(f, "treeView1_AfterCheck", tree, new TreeViewEventArgs(node, TreeViewAction.ByMouse));
@@ -95,6 +97,14 @@ namespace CurrentMonitor.Tests
                 node.Checked = true;
                 Call(f, "treeView1_AfterCheck", tree, new TreeViewEventArgs(node, TreeViewAction.ByMouse));
                 Assert.True(Row(f, "R1").Visible);
+
+                // A base node takes all its units along and leaves a unit without a base alone.
+                parent.Checked = false;
+                Call(f, "treeView1_AfterCheck", tree, new TreeViewEventArgs(parent, TreeViewAction.ByMouse));
+                Assert.Equal(new[] { false, false, true }, new[] { "R1", "R2", "Solo" }.Select(r => Row(f, r).Visible));
+                parent.Checked = true;
+                Call(f, "treeView1_AfterCheck", tree, new TreeViewEventArgs(parent, TreeViewAction.ByMouse));
+                Assert.Equal(new[] { true, true, true }, new[] { "R1", "R2", "Solo" }.Select(r => Row(f, r).Visible));
             }
         }
 
