@@ -17,21 +17,6 @@ namespace CurrentMonitor.Tests
                 .Select(c => Ch("°C", "30", "0", T0 + "=21.5", (T0 + 600) + "=22.0", (T0 + 1200) + "=31.0")).ToArray());
         }
 
-        /// <summary>Clicks the Display cell of the unit's row, as the grid does.</summary>
-        static void ClickGraph(Form1 f, string remote)
-        {
-            var dgv = Get<DataGridView>(f, "dgv");
-            Call(f, "dgv_CellContentClick_1", dgv, new DataGridViewCellEventArgs(dgv.Columns["Display"].Index, Row(f, remote).Index));
-        }
-
-        public override void Dispose()
-        {
-            // A click on a graph that is already open returns with the mutex still held by this
-            // thread; give it back so that other tests' threads can take it.
-            try { while (true) Form1.mutex.ReleaseMutex(); } catch (ApplicationException) { }
-            base.Dispose();
-        }
-
         [Fact]
         public void DisplayClick_OpensTabWithSeriesAndLegend_AndBringsAnOpenOneForward()
         {

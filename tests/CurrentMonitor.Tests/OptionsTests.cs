@@ -40,7 +40,7 @@ namespace CurrentMonitor.Tests
             using (var f = new Form1())
             {
                 var dgv = Get<DataGridView>(f, "dgv");
-                Call(f, "dgv_CellContentClick_1", dgv, new DataGridViewCellEventArgs(dgv.Columns["Display"].Index, 0));
+                ClickGraph(f, "R1");
                 var chart = Form1.g_dlg.g_disp[0].chart1;
                 var points = chart.Series[0].Points;
                 var last = new DateTime(2023, 11, 14, 22, 23, 20);

@@ -35,6 +35,9 @@ namespace CurrentMonitor.Tests
 
         public virtual void Dispose()
         {
+            // A click on a graph that is already open returns with the mutex still held by this
+            // thread; give it back so that other tests' threads can take it.
+            try { while (true) Form1.mutex.ReleaseMutex(); } catch (ApplicationException) { }
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
             try { Directory.Delete(SaveDir, true); } catch (IOException) { }
         }
@@ -113,6 +116,13 @@ namespace CurrentMonitor.Tests
                 act(f);
             };
             timer.Start();
+        }
+
+        /// <summary>Clicks the Display cell of the unit's row, as the grid does.</summary>
+        protected static void ClickGraph(Form1 f, string remote)
+        {
+            var dgv = Get<DataGridView>(f, "dgv");
+            Call(f, "dgv_CellContentClick_1", dgv, new DataGridViewCellEventArgs(dgv.Columns["Display"].Index, Row(f, remote).Index));
         }
 
         protected static DataGridViewRow Row(Form1 f, string remote)

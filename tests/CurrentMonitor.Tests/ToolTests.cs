@@ -43,8 +43,7 @@ namespace CurrentMonitor.Tests
             using (var f = new Form1())
             {
                 f.Show();
-                var dgv = Get<DataGridView>(f, "dgv");
-                Call(f, "dgv_CellContentClick_1", dgv, new DataGridViewCellEventArgs(dgv.Columns["Display"].Index, 0));
+                ClickGraph(f, "R");
                 Assert.True(Form1.g_dlg.Visible);
                 var icon = Get<NotifyIcon>(f, "notifyIcon1");
 

@@ -32,8 +32,7 @@ namespace CurrentMonitor.Tests
             string b = WriteLog(SaveDir, "U2", "b.xml", Log("R2", T0 + "=2.0"));
             using (var f = Shown())
             {
-                var dgv = Get<DataGridView>(f, "dgv");
-                Call(f, "dgv_CellContentClick_1", dgv, new DataGridViewCellEventArgs(dgv.Columns["Display"].Index, Row(f, "R2").Index));
+                ClickGraph(f, "R2");
                 var series = Form1.g_dlg.g_disp[0].chart1.Series[0];
                 WaitFor(() => false, 300);   // lets the watcher settle
 
