@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -24,6 +25,9 @@ namespace CurrentMonitor.Tests
             Directory.CreateDirectory(SaveDir);
             var s = Properties.Settings.Default;
             s.Reset();
+            // On a fresh profile Mono saves values that Reset left at their defaults as empty
+            // ones, which a later load reads back as "" (sel_group_no); set each one explicitly.
+            foreach (SettingsProperty p in s.Properties) s[p.Name] = s[p.Name];
             s.data_folder_path = SaveDir;
             s.Save();
             Form1._dataInfoList.Clear();
