@@ -2708,7 +2708,15 @@ namespace CurrentMonitor
                     BindingFlags.Instance | BindingFlags.NonPublic);
 
                 //イベントハンドラを持つコントロールのShowメソッドを呼び出す
-                mi.Invoke(notifyIcon1, null);
+                if (mi != null)
+                {
+                    mi.Invoke(notifyIcon1, null);
+                }
+                else
+                {
+                    // Mono's NotifyIcon has no ShowContextMenu: show the menu at the cursor.
+                    this.notifyIconMenu.Show(Cursor.Position);
+                }
 
                 this.notifyIcon1.ContextMenuStrip = null;
             }

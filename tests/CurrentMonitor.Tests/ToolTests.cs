@@ -52,6 +52,12 @@ namespace CurrentMonitor.Tests
                 Assert.False(Form1.g_dlg.Visible);
                 Assert.True(icon.Visible);
 
+                // A left click on the icon opens its menu (Mono's NotifyIcon has no ShowContextMenu).
+                var menu = Get<ContextMenuStrip>(f, "notifyIconMenu");
+                Call(f, "notifyIcon1_MouseUp", icon, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+                Assert.True(menu.Visible);
+                menu.Close();
+
                 Call(f, "DispGraphMenu_Click", null, EventArgs.Empty);
                 Assert.True(Form1.g_dlg.Visible);
                 Call(f, "DispMainMenu_Click", null, EventArgs.Empty);
