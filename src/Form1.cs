@@ -1185,9 +1185,9 @@ namespace CurrentMonitor
                 // 登録
                 if (_dataInfoList[index].base_name == null)
                 {
-                    // A null base_name marks a standalone unit, added at the root with the key
-                    // unit.
-                    node = treeView1.Nodes.Add("unit", _dataInfoList[index].remote_name, 1, 1);
+                    // A null base_name marks a standalone unit, added at the root, keyed by its
+                    // file path like every other node.
+                    node = treeView1.Nodes.Add(_dataInfoList[index].file_path, _dataInfoList[index].remote_name, 1, 1);
                 }
                 else
                 {
@@ -1200,7 +1200,9 @@ namespace CurrentMonitor
                     {
                         if (nd.Text == _dataInfoList[index].base_name)
                         {
-                            nd.Nodes.Add(unit_name, _dataInfoList[index].remote_name, 1, 1);
+                            // The new node is checked below: checking a base that is already
+                            // checked raises no AfterCheck for it.
+                            node = nd.Nodes.Add(unit_name, _dataInfoList[index].remote_name, 1, 1);
                             nd.Checked = true;
                             judge = true;
                             break;
@@ -2193,7 +2195,7 @@ namespace CurrentMonitor
                     if (base_name[j] == "")
                     {
                         // Here an empty base_name marks a standalone unit.
-                        node = tView[index].Nodes.Add("unit", remote_name[j], 1, 1);
+                        node = tView[index].Nodes.Add(remote_f, remote_name[j], 1, 1);
                     }
                     else
                     {
@@ -2211,7 +2213,7 @@ namespace CurrentMonitor
                             {
                                 if (nd.Text == base_name[j])
                                 {
-                                    nd.Nodes.Add(remote_f, remote_name[j], 1, 1);
+                                    nd.Nodes.Add(remote_f, remote_name[j], 1, 1).Checked = true;
                                     flg = true;
                                     nd.Checked = true;
                                     break;
@@ -2485,7 +2487,7 @@ namespace CurrentMonitor
             TreeNode node = new TreeNode();
             if (dinfo.base_name == null)
             {
-                node = treeView1.Nodes.Add("unit", dinfo.remote_name, 1, 1);
+                node = treeView1.Nodes.Add(dinfo.file_path, dinfo.remote_name, 1, 1);
             }
             else
             {
@@ -2498,7 +2500,7 @@ namespace CurrentMonitor
                 {
                     if (nd.Text == dinfo.base_name)
                     {
-                        nd.Nodes.Add(path, dinfo.remote_name, 1, 1);
+                        node = nd.Nodes.Add(path, dinfo.remote_name, 1, 1);
                         flg = true;
                         nd.Checked = true;
                         break;
@@ -2513,6 +2515,8 @@ namespace CurrentMonitor
                     node.Checked = true;
                 }
             }
+            // Every new node starts checked, as its row shows.
+            node.Checked = true;
 
             treeView1.ExpandAll();
         }
@@ -2541,8 +2545,13 @@ namespace CurrentMonitor
             TreeNodeCollection nodeitems = treeView1.Nodes;
             for (int i = 0; i < nodeitems.Count; i++)
             {
-                // The tree node is matched by base and remote names under the root nodes, not by
-                // path.
+                // A unit with a base is matched by base and remote names under the root nodes; a
+                // unit without a base is a root node keyed by its file path.
+                if (test.base_name == null && nodeitems[i].Name == test.file_path)
+                {
+                    bufnode = nodeitems[i];
+                    break;
+                }
                 if (nodeitems[i].Text == test.base_name)
                 {
                     TreeNodeCollection nodeitems2 = nodeitems[i].Nodes;
@@ -2564,7 +2573,7 @@ namespace CurrentMonitor
                 var parent = bufnode.Parent;
                 bufnode.Remove();
                 // A base node left without children is removed too.
-                if (parent.GetNodeCount(false) == 0)
+                if (parent != null && parent.GetNodeCount(false) == 0)
                 {
                     parent.Remove();
                 }
@@ -2745,7 +2754,8 @@ namespace CurrentMonitor
             if (tree.SelectedNode.ImageIndex == 0) return;
                 
             string remote_name = tree.SelectedNode.Text;
-            string base_name = tree.SelectedNode.Parent.Text;
+            // A unit without a base is a root node; its base_name is null.
+            string base_name = tree.SelectedNode.Parent?.Text;
 
             string message = string.Format(Properties.Resources.delete_file_mes, remote_name);
                 

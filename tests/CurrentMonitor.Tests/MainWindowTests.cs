@@ -54,6 +54,8 @@ namespace CurrentMonitor.Tests
                 Assert.Equal(Path.Combine(SaveDir, "U1", "Data", "a.xml"), b.Nodes.Cast<TreeNode>().Single(n => n.Text == "R1").Name);
                 TreeNode solo = tree.Nodes.Cast<TreeNode>().Single(n => n.Text == "Solo");
                 Assert.Equal(1, solo.ImageIndex);
+                // Every node starts checked, the second unit under a base too.
+                Assert.True(b.Nodes.Cast<TreeNode>().All(n => n.Checked) && solo.Checked);
             }
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -22,7 +23,12 @@ namespace CurrentMonitor.Tests
 
         static bool HasNode(Form1 f, string remote)
         {
-            return Get<TreeView>(f, "treeView1").Nodes.Cast<TreeNode>().Any(b => b.Text == remote || b.Nodes.Cast<TreeNode>().Any(n => n.Text == remote));
+            return Node(f, remote) != null;
+        }
+
+        static TreeNode Node(Form1 f, string remote)
+        {
+            return Get<TreeView>(f, "treeView1").Nodes.Cast<TreeNode>().SelectMany(b => new[] { b }.Concat(b.Nodes.Cast<TreeNode>())).FirstOrDefault(n => n.Text == remote);
         }
 
         [Fact]
@@ -52,14 +58,19 @@ namespace CurrentMonitor.Tests
                 File.SetLastWriteTime(b, DateTime.Now.AddSeconds(15));
                 Assert.True(WaitFor(() => (string)Row(f, "R2").Cells["Current"].Value == "4.5 °C"));
 
-                // Created: a new unit's log, moved in whole, adds a row and a node. (Mono's watcher
-                // misses files written into a folder made the instant before, and may raise a
-                // written file's Changed before its Created.)
-                string c = Path.GetTempFileName();
+                // Created: a new unit's log, moved in whole, adds a row and a checked node, also
+                // under a base already in the tree. (Mono's watcher misses files written into a
+                // folder made the instant before, and may raise a written file's Changed before
+                // its Created.)
+                string c = Path.GetTempFileName(), d = Path.GetTempFileName();
                 File.WriteAllText(c, LogXml(null, "Solo", "TR-71", "5", Ch("%", "", "", T0 + "=40")));
                 File.Move(c, Path.Combine(SaveDir, "U1", "Data", "c.xml"));
                 Assert.True(WaitFor(() => HasRow(f, "Solo") && HasNode(f, "Solo")));
                 Assert.Equal("40 %", Row(f, "Solo").Cells["Current"].Value);
+                File.WriteAllText(d, Log("R3", T0 + "=3.0"));
+                File.Move(d, Path.Combine(SaveDir, "U1", "Data", "d.xml"));
+                Assert.True(WaitFor(() => HasRow(f, "R3") && HasNode(f, "R3")));
+                Assert.True(Node(f, "Solo").Checked && Node(f, "R3").Checked);
 
                 // Deleted: its row and node go, the others stay.
                 File.Delete(b);
@@ -101,6 +112,39 @@ namespace CurrentMonitor.Tests
                 Call(f, "DelMenu_Click", null, EventArgs.Empty);
                 Assert.False(File.Exists(b));
                 Assert.True(WaitFor(() => !HasRow(f, "R2") && !HasNode(f, "R2")));
+                Assert.True(HasRow(f, "R1") && HasNode(f, "R1"));
+            }
+        }
+
+        [Fact]
+        public void UnitWithoutBase_CheckRightClickAndDeleteWorkAsForAUnitUnderABase()
+        {
+            WriteLog(SaveDir, "U1", "a.xml", Log("R1", T0 + "=1.0"));
+            string c = WriteLog(SaveDir, "U2", "c.xml", LogXml(null, "Solo", "TR-71", "5", Ch("°C", "", "", T0 + "=3")));
+            string share = Directory.CreateDirectory(Path.Combine(SaveDir, "share")).FullName;
+            Properties.Settings.Default.share_folders = new StringCollection { share };
+            using (var f = Shown())
+            {
+                var tree = Get<TreeView>(f, "treeView1");
+                TreeNode solo = Node(f, "Solo");
+
+                solo.Checked = false;
+                Call(f, "treeView1_AfterCheck", tree, new TreeViewEventArgs(solo, TreeViewAction.ByMouse));
+                Assert.False(Row(f, "Solo").Visible);
+                solo.Checked = true;
+                Call(f, "treeView1_AfterCheck", tree, new TreeViewEventArgs(solo, TreeViewAction.ByMouse));
+                Assert.True(Row(f, "Solo").Visible);
+
+                // A right-click, with a share folder set, selects it and offers Delete log.
+                Call(f, "treeView1_MouseDown", tree, new MouseEventArgs(MouseButtons.Right, 1, solo.Bounds.X + 2, solo.Bounds.Y + 2, 0));
+                Assert.Same(solo, tree.SelectedNode);
+                Assert.True(Get<ContextMenuStrip>(f, "TreeViewMenu").Items[0].Available);
+
+                // Delete log deletes the file, and the watcher takes its row and node away.
+                Answer(DialogResult.OK);
+                Call(f, "DelMenu_Click", null, EventArgs.Empty);
+                Assert.False(File.Exists(c));
+                Assert.True(WaitFor(() => !HasRow(f, "Solo") && !HasNode(f, "Solo")));
                 Assert.True(HasRow(f, "R1") && HasNode(f, "R1"));
             }
         }
