@@ -695,11 +695,13 @@ namespace CurrentMonitor
                 // removed after that.
                 if (dlg.chg_share_fol == true)
                 {
+                    // Created before the add loop: the removal loop below reads its Count also
+                    // when nothing was added.
+                    if (global::CurrentMonitor.Properties.Settings.Default.share_folders == null) global::CurrentMonitor.Properties.Settings.Default.share_folders = new StringCollection();
                     foreach (string str in dlg.folderList.Items)
                     {
                         if (str != "")
                         {
-                            if (global::CurrentMonitor.Properties.Settings.Default.share_folders == null) global::CurrentMonitor.Properties.Settings.Default.share_folders = new StringCollection();
                             if (!global::CurrentMonitor.Properties.Settings.Default.share_folders.Contains(str))
                             {
                                 global::CurrentMonitor.Properties.Settings.Default.share_folders.Add(str);

@@ -73,6 +73,25 @@ namespace CurrentMonitor.Tests
         }
 
         [Fact]
+        public void Options_ShareFolderAddedAndRemovedInOneVisitOnAFreshProfileChangesNothing()
+        {
+            WriteLog(SaveDir, "U1", "a.xml", LogXml("B", "R1", "TR-71", "5", Ch("°C", "", "", T0 + "=1")));
+            Assert.Null(Properties.Settings.Default.share_folders);
+            using (var f = new Form1())
+            {
+                Options(f, d =>
+                {
+                    d.folderList.Items.Add(share);
+                    d.chg_share_fol = true;
+                    d.folderList.SelectedIndex = 0;
+                    Call(d, "removeButton_Click", null, EventArgs.Empty);
+                });
+                Assert.Equal(new[] { "R1" }, Remotes(Get<DataGridView>(f, "dgv")));
+                Assert.Empty(Properties.Settings.Default.share_folders);
+            }
+        }
+
+        [Fact]
         public void Options_ShareAndSaveFoldersAddAndDropUnits()
         {
             string a = WriteLog(SaveDir, "U1", "a.xml", LogXml("B", "R1", "TR-71", "5", Ch("°C", "", "", T0 + "=1")));
