@@ -76,7 +76,8 @@ namespace CurrentMonitor.Tests
         public void Options_ShareFolderAddedAndRemovedInOneVisitOnAFreshProfileChangesNothing()
         {
             WriteLog(SaveDir, "U1", "a.xml", LogXml("B", "R1", "TR-71", "5", Ch("°C", "", "", T0 + "=1")));
-            Assert.Null(Properties.Settings.Default.share_folders);
+            // As on a fresh profile, where no share folder was ever saved.
+            Properties.Settings.Default.share_folders = null;
             using (var f = new Form1())
             {
                 Options(f, d =>
