@@ -24,9 +24,11 @@ namespace CurrentMonitor.Tests
             SaveDir = Path.Combine(Path.GetTempPath(), "cm_" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(SaveDir);
             var s = Properties.Settings.Default;
+            // Mono's Reset resets only the values already loaded, and saves those left at their
+            // defaults as empty ones, which a later load reads back as "" (sel_group_no). So every
+            // value is loaded before the reset and set explicitly after it.
+            foreach (SettingsProperty p in s.Properties) s[p.Name] = s[p.Name];
             s.Reset();
-            // On a fresh profile Mono saves values that Reset left at their defaults as empty
-            // ones, which a later load reads back as "" (sel_group_no); set each one explicitly.
             foreach (SettingsProperty p in s.Properties) s[p.Name] = s[p.Name];
             s.data_folder_path = SaveDir;
             s.Save();
