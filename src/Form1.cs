@@ -2517,7 +2517,8 @@ namespace CurrentMonitor
                     node.Checked = true;
                 }
             }
-            // Every new node starts checked, as its row shows.
+            // Every new node starts checked; checking a base that is already checked raises no
+            // AfterCheck for its new child.
             node.Checked = true;
 
             treeView1.ExpandAll();
