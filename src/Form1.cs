@@ -741,6 +741,9 @@ namespace CurrentMonitor
                                 for (int k = 0; k < tree.Nodes.Count; k++)
                                 {
                                     TreeNode test = tree.Nodes[k];
+                                    // A unit without a base is a root node keyed by its file path; it
+                                    // is removed below only when it comes from the folder.
+                                    if (test.ImageIndex == 1 && RetGetFolderName(test.Name, 3) != path) continue;
                                     int exist = 1;
                                     // Removes leading children from the folder until the first
                                     // child comes from elsewhere. A parent that runs out of
@@ -849,6 +852,8 @@ namespace CurrentMonitor
                         for (int k = 0; k < tree.Nodes.Count; k++)
                         {
                             TreeNode test = tree.Nodes[k];
+                            // A unit without a base is removed only when it comes from the old folder.
+                            if (test.ImageIndex == 1 && RetGetFolderName(test.Name, 3) != prev_path) continue;
                             int exist = 1;
                             while (exist != 0)
                             {

@@ -98,12 +98,15 @@ namespace CurrentMonitor.Tests
             string a = WriteLog(SaveDir, "U1", "a.xml", LogXml("B", "R1", "TR-71", "5", Ch("°C", "", "", T0 + "=1")));
             string c = WriteLog(share, "U3", "c.xml", LogXml("B", "R3", "TR-71", "5", Ch("°C", "", "", T0 + "=3")));
             string c4 = WriteLog(share, "U4", "d.xml", LogXml("B", "R4", "TR-71", "5", Ch("°C", "", "", T0 + "=4")));
+            // Units without a base: root nodes with no children, keyed by their file paths.
+            string solo = WriteLog(SaveDir, "U5", "e.xml", LogXml(null, "Solo", "TR-71", "5", Ch("°C", "", "", T0 + "=5")));
+            string solo2 = WriteLog(share, "U6", "f.xml", LogXml(null, "Solo2", "TR-71", "5", Ch("°C", "", "", T0 + "=6")));
             WriteLog(other, "U2", "b.xml", LogXml("B2", "R2", "TR-71", "5", Ch("°C", "", "", T0 + "=2")));
             var s = Properties.Settings.Default;
             s.share_folders = new StringCollection { share };
             s.group_names = new StringCollection { "G" };
             s.group_no = new StringCollection { "0" };
-            s.group_member_path = new StringCollection { a + "," + c + "," + c4 };
+            s.group_member_path = new StringCollection { a + "," + c + "," + c4 + "," + solo + "," + solo2 };
             s.Save();
 
             using (var f = new Form1())
@@ -111,21 +114,26 @@ namespace CurrentMonitor.Tests
                 var dgv = Get<DataGridView>(f, "dgv");
                 var tree = Get<TreeView>(f, "treeView1");
                 var groupTree = Get<TreeView[]>(f, "tView").Single();
-                Assert.Equal(new[] { "R1", "R3", "R4" }, Remotes(dgv));
+                Assert.Equal(new[] { "R1", "R3", "R4", "Solo", "Solo2" }, Remotes(dgv));
 
-                // Removing the share folder drops its row, its nodes in every tree and the group member.
+                // Removing the share folder drops its rows, its nodes in every tree and the group
+                // members; the save folder's unit without a base keeps its node.
                 Options(f, d => { d.folderList.Items.Remove(share); d.chg_share_fol = true; });
-                Assert.Equal(new[] { "R1" }, Remotes(dgv));
-                Assert.Equal(new[] { "R1" }, tree.Nodes.Cast<TreeNode>().Single().Nodes.Cast<TreeNode>().Select(n => n.Text));
-                Assert.Equal(new[] { "R1" }, groupTree.Nodes.Cast<TreeNode>().Single().Nodes.Cast<TreeNode>().Select(n => n.Text));
-                Assert.Equal(new[] { a }, Form1.g_info[0].member_path);
-                Assert.Equal(new[] { "R1" }, Form1.g_info[0].member_remote);
+                Assert.Equal(new[] { "R1", "Solo" }, Remotes(dgv));
+                foreach (TreeView t in new[] { tree, groupTree })
+                {
+                    Assert.Equal(new[] { "B", "Solo" }, t.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(x => x));
+                    Assert.Equal(new[] { "R1" }, t.Nodes.Cast<TreeNode>().Single(n => n.Text == "B").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                }
+                Assert.Equal(new[] { a, solo }, Form1.g_info[0].member_path);
+                Assert.Equal(new[] { "R1", "Solo" }, Form1.g_info[0].member_remote);
                 Assert.Empty(s.share_folders);
 
-                // A new save folder and the share folder again: the old folder's rows go, the others come.
+                // A new save folder and the share folder again: the old folder's rows and nodes go,
+                // the others come, and the share folder's unit without a base keeps its node.
                 Options(f, d => { d.cur_path = d.save_folder.Text = other; d.folderList.Items.Add(share); d.chg_share_fol = true; });
-                Assert.Equal(new[] { "R2", "R3", "R4" }, Remotes(dgv));
-                Assert.Equal(new[] { "B", "B2" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(x => x));
+                Assert.Equal(new[] { "R2", "R3", "R4", "Solo2" }, Remotes(dgv));
+                Assert.Equal(new[] { "B", "B2", "Solo2" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(x => x));
                 Assert.Equal(other, s.data_folder_path);
                 Assert.Equal(new[] { share }, s.share_folders.Cast<string>());
             }
