@@ -168,9 +168,9 @@ namespace CurrentMonitor
                                         for (int i = 0; i < v_num; i++)
                                         {
                                             // Each pass moves to the next "v" start element; if
-                                            // the file has fewer "v" than the count, this reaches
-                                            // end of file and spins.
-                                            while (!(reader.LocalName == "v" && reader.NodeType == XmlNodeType.Element))
+                                            // the file has fewer "v" than the count, it stops at
+                                            // end of file and the passes left add nothing.
+                                            while (!(reader.LocalName == "v" && reader.NodeType == XmlNodeType.Element) && !reader.EOF)
                                             {
                                                 reader.Read();
                                             }
@@ -454,7 +454,7 @@ namespace CurrentMonitor
                                             //測定値を取得
                                             for (int i = 0; i < v_num; i++)
                                             {
-                                                while (!(reader.LocalName == "v" && reader.NodeType == XmlNodeType.Element))
+                                                while (!(reader.LocalName == "v" && reader.NodeType == XmlNodeType.Element) && !reader.EOF)
                                                 {
                                                     reader.Read();
                                                 }

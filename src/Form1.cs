@@ -130,7 +130,7 @@ namespace CurrentMonitor
                 {
                     if (System.IO.Directory.Exists(path))
                     {
-                        Watcher2.Add(fileSystemWatcher1);
+                        Watcher2.Add(NewShareWatcher(path));
                         Watcher2[Watcher2.Count - 1].Path = path;
                         // 4 * 4096 = 16384 bytes of change buffer. An overflow reaches OnError as
                         // InternalBufferOverflowException.
@@ -180,7 +180,9 @@ namespace CurrentMonitor
                                     info.gr_name = global::CurrentMonitor.Properties.Settings.Default.group_names[i];
                                     info.gr_no = Convert.ToInt32(global::CurrentMonitor.Properties.Settings.Default.group_no[i]);
                                     g_info.Add(info);
-                                    SetTreeViewInfo(Convert.ToInt32(info.gr_no));
+                                    // gr_no keeps the saved number; a group skipped before this
+                                    // one makes its place in g_info smaller.
+                                    SetTreeViewInfo(g_info.Count - 1);
                                 }
                             }                       
                         }
@@ -191,6 +193,8 @@ namespace CurrentMonitor
                 {
                     // sel_group_no is the combo index saved at close; 0 is all units.
                     int no = Convert.ToInt32(global::CurrentMonitor.Properties.Settings.Default.sel_group_no);
+                    // The saved group is found by its saved number; one that was skipped gives 0.
+                    if (no > 0) no = g_info.FindIndex(g => g.gr_no == no - 1) + 1;
                     if (sel_Group.Items.Count > no)
                     {
                        sel_Group.SelectedIndex = no;                
@@ -214,6 +218,23 @@ namespace CurrentMonitor
             Watcher1.SynchronizingObject = this;
             Watcher1.InternalBufferSize = 4 * 4096;
             Watcher1.Error += new System.IO.ErrorEventHandler(this.OnError);
+        }
+
+        /// <summary>
+        /// A watcher of its own for one share folder, set up like fileSystemWatcher1.
+        /// </summary>
+        private System.IO.FileSystemWatcher NewShareWatcher(string path)
+        {
+            System.IO.FileSystemWatcher watcher = new System.IO.FileSystemWatcher(path, fileSystemWatcher1.Filter);
+            watcher.IncludeSubdirectories = fileSystemWatcher1.IncludeSubdirectories;
+            watcher.NotifyFilter = fileSystemWatcher1.NotifyFilter;
+            watcher.SynchronizingObject = this;
+            watcher.Changed += new System.IO.FileSystemEventHandler(this.Watcher1_Changed);
+            watcher.Created += new System.IO.FileSystemEventHandler(this.Watcher1_Created);
+            watcher.Deleted += new System.IO.FileSystemEventHandler(this.Watcher1_Deleted);
+            watcher.Error += new System.IO.ErrorEventHandler(this.OnError);
+            watcher.EnableRaisingEvents = true;
+            return watcher;
         }
 
         /// <summary>
@@ -257,6 +278,7 @@ namespace CurrentMonitor
                                         if (g_dlg.Visible == false) g_dlg.Visible = true;
                                         if (g_dlg.tabControl1.SelectedIndex != i) g_dlg.tabControl1.SelectedIndex = i;
                                         g_dlg.Focus();
+                                        mutex.ReleaseMutex();
                                         return;
                                     }
                                 }
@@ -269,6 +291,7 @@ namespace CurrentMonitor
                                         {
                                             if (form.Visible == false) form.Visible = true;
                                             form.Focus();
+                                            mutex.ReleaseMutex();
                                             return;
                                         }
                                     }
@@ -705,7 +728,7 @@ namespace CurrentMonitor
                             if (!global::CurrentMonitor.Properties.Settings.Default.share_folders.Contains(str))
                             {
                                 global::CurrentMonitor.Properties.Settings.Default.share_folders.Add(str);
-                                Watcher2.Add(fileSystemWatcher1);
+                                Watcher2.Add(NewShareWatcher(str));
                                 Watcher2[Watcher2.Count - 1].Path = str;
                                 Watcher2[Watcher2.Count - 1].InternalBufferSize = 4 * 4096;
 
@@ -727,6 +750,7 @@ namespace CurrentMonitor
                             {
                                 if (Watcher2[j].Path == path)
                                 {
+                                    Watcher2[j].Dispose();
                                     Watcher2.RemoveAt(j);
                                     break;
                                 }
@@ -948,6 +972,8 @@ namespace CurrentMonitor
                             {
                                 GraphTabForm.selected = k;
                                 CloseSelectTab();
+                                // The later tabs move down one, so k is looked at again.
+                                k--;
                             }
                         }
                         g_dlg.Refresh();
@@ -979,7 +1005,7 @@ namespace CurrentMonitor
                             if (!global::CurrentMonitor.Properties.Settings.Default.share_folders.Contains(str))
                             {
                                 global::CurrentMonitor.Properties.Settings.Default.share_folders.Add(str);
-                                Watcher2.Add(fileSystemWatcher1);
+                                Watcher2.Add(NewShareWatcher(str));
                                 Watcher2[Watcher2.Count - 1].Path = str;
                                 Watcher2[Watcher2.Count - 1].InternalBufferSize = 4 * 4096;
 
@@ -1765,7 +1791,7 @@ namespace CurrentMonitor
             mutex.WaitOne();
 
             // DataGridViewの行番号、データ情報インデックスを取得
-            int com_index = 0, row_index = 0;
+            int com_index = 0, row_index = -1;
             for (int i = 0; i < _dataInfoList.Count; i++)
             {
                 if (_dataInfoList[i].file_path == e.FullPath)
@@ -1781,6 +1807,13 @@ namespace CurrentMonitor
                     }
                     break;
                 }
+            }
+
+            // A file that is not loaded, or has no row, is left alone.
+            if (row_index < 0)
+            {
+                mutex.ReleaseMutex();
+                return;
             }
 
             // 更新ファイル情報の取得
@@ -2661,7 +2694,12 @@ namespace CurrentMonitor
                         {
                             if (date_now > result)
                             {
-                                ser.Points.RemoveAt(0);
+                                // Point j and the empty points before it go, and the new first
+                                // point is looked at next.
+                                for (; j >= 0; j--)
+                                {
+                                    ser.Points.RemoveAt(0);
+                                }
                             }
                             else
                             {

@@ -14,6 +14,9 @@ namespace CurrentMonitor
             {
                 for (int i = 0; i < series.Points.Count; i++)
                 {
+                    // As in ChangeDateFormat, a point with a NaN X value is left untouched, since
+                    // FromOADate cannot convert NaN.
+                    if (double.IsNaN(series.Points[i].XValue)) continue;
                     DateTime tmp = DateTime.FromOADate(series.Points[i].XValue);
                     DateTime tmp2;
                     // With summer time on, each point moves later by dst_bias minutes; with it

@@ -50,6 +50,13 @@ namespace CurrentMonitor.Tests
                 Assert.Equal(1, g.tabControl1.SelectedIndex);
 
                 ClickGraph(f, "R1");
+                // The click gives the mutex back: another thread takes it at once.
+                Assert.True(System.Threading.Tasks.Task.Run(() =>
+                {
+                    bool free = Form1.mutex.WaitOne(0);
+                    if (free) Form1.mutex.ReleaseMutex();
+                    return free;
+                }).Result);
                 Assert.Same(g, Form1.g_dlg);
                 Assert.Equal(2, Form1.g_cnt);
                 Assert.Equal(2, g.tabControl1.TabCount);

@@ -89,7 +89,12 @@ namespace CurrentMonitor.Tests
                 Assert.Equal("1", s.sel_group_no);
             }
 
-            // A restart begins with empty lists and reads the saved group back.
+            // A restart begins with empty lists and reads the saved group back. A group saved
+            // before it whose logs are gone is skipped, and G2, selected at close, is still chosen.
+            s.group_names.Insert(0, "Gone");
+            s.group_no = new System.Collections.Specialized.StringCollection { "0", "1" };
+            s.group_member_path.Insert(0, System.IO.Path.Combine(SaveDir, "gone.xml"));
+            s.sel_group_no = "2";
             Form1._dataInfoList.Clear();
             Form1.g_info.Clear();
             using (var f = new Form1())

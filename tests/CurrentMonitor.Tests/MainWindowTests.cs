@@ -74,6 +74,19 @@ namespace CurrentMonitor.Tests
             Assert.Empty(info.data_str[1]);
             Assert.Equal("30", info.upper[0]);
 
+            // A count above the values present: both reads stop at end of file with the values
+            // there.
+            string shortLog = WriteLog(SaveDir, "U1", "b.xml", LogXml("B", "R", "TR-72", "5",
+                Ch("°C", "", "", T0 + "=1.0", (T0 + 60) + "=2.0").Replace("count=\"2\"", "count=\"3\"")));
+            DownloadDataInfo one = null, two = null;
+            Assert.True(System.Threading.Tasks.Task.Run(() =>
+            {
+                new ExtractDataInfo().ReadXMLFile(shortLog, 0, ref one);
+                two = new ExtractDataInfo().ReadXMLFile(shortLog, 0);
+            }).Wait(10000));
+            Assert.Equal(new[] { "1.0", "2.0" }, one.data_str[0]);
+            Assert.Equal(new[] { "1.0", "2.0" }, two.data_str[0]);
+
             DownloadDataInfo none = null;
             Assert.False(new ExtractDataInfo().ReadXMLFile(Path.Combine(SaveDir, "missing.xml"), 0, ref none));
             Assert.Null(none);

@@ -130,8 +130,13 @@ namespace CurrentMonitor.Tests
                 Assert.Empty(s.share_folders);
 
                 // A new save folder and the share folder again: the old folder's rows and nodes go,
-                // the others come, and the share folder's unit without a base keeps its node.
+                // the others come, and the share folder's unit without a base keeps its node. The
+                // old folder's graphs, in adjacent tabs, are all closed.
+                ClickGraph(f, "R1");
+                ClickGraph(f, "Solo");
                 Options(f, d => { d.cur_path = d.save_folder.Text = other; d.folderList.Items.Add(share); d.chg_share_fol = true; });
+                Assert.Equal(0, Form1.g_cnt);
+                Assert.Empty(Form1.g_dlg.g_disp);
                 Assert.Equal(new[] { "R2", "R3", "R4", "Solo2" }, Remotes(dgv));
                 Assert.Equal(new[] { "B", "B2", "Solo2" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(x => x));
                 Assert.Equal(other, s.data_folder_path);

@@ -41,9 +41,6 @@ namespace CurrentMonitor.Tests
 
         public virtual void Dispose()
         {
-            // A click on a graph that is already open returns with the mutex still held by this
-            // thread; give it back so that other tests' threads can take it.
-            try { while (true) Form1.mutex.ReleaseMutex(); } catch (ApplicationException) { }
             foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
             try { Directory.Delete(SaveDir, true); } catch (IOException) { }
         }

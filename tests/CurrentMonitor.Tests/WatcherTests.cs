@@ -10,6 +10,13 @@ namespace CurrentMonitor.Tests
     public class WatcherTests : TestBase
     {
         const long T0 = 1700000000;
+        readonly string shares = Path.Combine(Path.GetTempPath(), "cm_" + Guid.NewGuid().ToString("N"));
+
+        public override void Dispose()
+        {
+            base.Dispose();
+            try { Directory.Delete(shares, true); } catch (IOException) { }
+        }
 
         static string Log(string remote, params string[] samples)
         {
@@ -36,17 +43,29 @@ namespace CurrentMonitor.Tests
         {
             WriteLog(SaveDir, "U1", "a.xml", Log("R1", T0 + "=1.0"));
             string b = WriteLog(SaveDir, "U2", "b.xml", Log("R2", T0 + "=2.0"));
+            // Not a log under a Data folder, so not loaded.
+            string stray = Path.Combine(SaveDir, "U1", "stray.xml");
+            File.WriteAllText(stray, Log("Stray", T0 + "=9.0"));
+            // Two share folders, each watched.
+            string share1 = Directory.CreateDirectory(Path.Combine(shares, "s1", "U7", "Data")).FullName;
+            Directory.CreateDirectory(Path.Combine(shares, "s2"));
+            Properties.Settings.Default.share_folders = new StringCollection { Path.Combine(shares, "s1"), Path.Combine(shares, "s2") };
             using (var f = Shown())
             {
                 ClickGraph(f, "R2");
                 var series = Form1.g_dlg.g_disp[0].chart1.Series[0];
                 WaitFor(() => false, 300);   // lets the watcher settle
 
+                // A change to a file that is not loaded changes no entry or row.
+                File.WriteAllText(stray, Log("Stray", T0 + "=9.5"));
+                WaitFor(() => false, 500);
+
                 // Changed: R2's row, legend and graph take the new samples; R1's row stays.
                 File.WriteAllText(b, Log("R2", T0 + "=2.0", (T0 + 600) + "=2.5", (T0 + 1200) + "=3.5"));
                 Assert.True(WaitFor(() => (string)Row(f, "R2").Cells["Current"].Value == "3.5 °C"));
                 Assert.Equal("2023-11-14 22:33", Row(f, "R2").Cells["LastT"].Value);
                 Assert.Equal("1.0 °C", Row(f, "R1").Cells["Current"].Value);
+                Assert.DoesNotContain(Form1._dataInfoList, i => i.file_path == stray);
                 Assert.Equal(new[] { 2.0, 2.5, 3.5 }, series.Points.Select(p => p.YValues[0]));
                 Assert.Equal("3.5", Form1.g_dlg.g_disp[0].chart1.Legends[0].CustomItems[1].Cells["C_cur"].Text);
 
@@ -71,6 +90,11 @@ namespace CurrentMonitor.Tests
                 File.Move(d, Path.Combine(SaveDir, "U1", "Data", "d.xml"));
                 Assert.True(WaitFor(() => HasRow(f, "R3") && HasNode(f, "R3")));
                 Assert.True(Node(f, "Solo").Checked && Node(f, "R3").Checked);
+                // The first of the two share folders is watched too.
+                string e = Path.GetTempFileName();
+                File.WriteAllText(e, Log("S1", T0 + "=5.0"));
+                File.Move(e, Path.Combine(share1, "e.xml"));
+                Assert.True(WaitFor(() => HasRow(f, "S1")));
 
                 // Deleted: its row and node go, the others stay.
                 File.Delete(b);
