@@ -51,12 +51,15 @@ namespace CurrentMonitor.Tests
 
                 ClickGraph(f, "R1");
                 // The click gives the mutex back: another thread takes it at once.
-                Assert.True(System.Threading.Tasks.Task.Run(() =>
+                bool free = false;
+                var other = new System.Threading.Thread(() =>
                 {
-                    bool free = Form1.mutex.WaitOne(0);
+                    free = Form1.mutex.WaitOne(0);
                     if (free) Form1.mutex.ReleaseMutex();
-                    return free;
-                }).Result);
+                });
+                other.Start();
+                other.Join();
+                Assert.True(free);
                 Assert.Same(g, Form1.g_dlg);
                 Assert.Equal(2, Form1.g_cnt);
                 Assert.Equal(2, g.tabControl1.TabCount);

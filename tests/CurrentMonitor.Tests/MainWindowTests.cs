@@ -79,11 +79,13 @@ namespace CurrentMonitor.Tests
             string shortLog = WriteLog(SaveDir, "U1", "b.xml", LogXml("B", "R", "TR-72", "5",
                 Ch("°C", "", "", T0 + "=1.0", (T0 + 60) + "=2.0").Replace("count=\"2\"", "count=\"3\"")));
             DownloadDataInfo one = null, two = null;
-            Assert.True(System.Threading.Tasks.Task.Run(() =>
+            var read = new System.Threading.Thread(() =>
             {
                 new ExtractDataInfo().ReadXMLFile(shortLog, 0, ref one);
                 two = new ExtractDataInfo().ReadXMLFile(shortLog, 0);
-            }).Wait(10000));
+            }) { IsBackground = true };
+            read.Start();
+            Assert.True(read.Join(10000));
             Assert.Equal(new[] { "1.0", "2.0" }, one.data_str[0]);
             Assert.Equal(new[] { "1.0", "2.0" }, two.data_str[0]);
 
