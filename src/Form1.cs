@@ -131,10 +131,6 @@ namespace CurrentMonitor
                     if (System.IO.Directory.Exists(path))
                     {
                         Watcher2.Add(NewShareWatcher(path));
-                        Watcher2[Watcher2.Count - 1].Path = path;
-                        // 4 * 4096 = 16384 bytes of change buffer. An overflow reaches OnError as
-                        // InternalBufferOverflowException.
-                        Watcher2[Watcher2.Count - 1].InternalBufferSize = 4 * 4096;
                     }
                 }
             }
@@ -229,6 +225,9 @@ namespace CurrentMonitor
             watcher.IncludeSubdirectories = fileSystemWatcher1.IncludeSubdirectories;
             watcher.NotifyFilter = fileSystemWatcher1.NotifyFilter;
             watcher.SynchronizingObject = this;
+            // 4 * 4096 = 16384 bytes of change buffer. An overflow reaches OnError as
+            // InternalBufferOverflowException.
+            watcher.InternalBufferSize = 4 * 4096;
             watcher.Changed += new System.IO.FileSystemEventHandler(this.Watcher1_Changed);
             watcher.Created += new System.IO.FileSystemEventHandler(this.Watcher1_Created);
             watcher.Deleted += new System.IO.FileSystemEventHandler(this.Watcher1_Deleted);
@@ -729,8 +728,6 @@ namespace CurrentMonitor
                             {
                                 global::CurrentMonitor.Properties.Settings.Default.share_folders.Add(str);
                                 Watcher2.Add(NewShareWatcher(str));
-                                Watcher2[Watcher2.Count - 1].Path = str;
-                                Watcher2[Watcher2.Count - 1].InternalBufferSize = 4 * 4096;
 
                                 AddFolder = str;
                                 GetDataFiles(2, true);
@@ -1006,8 +1003,6 @@ namespace CurrentMonitor
                             {
                                 global::CurrentMonitor.Properties.Settings.Default.share_folders.Add(str);
                                 Watcher2.Add(NewShareWatcher(str));
-                                Watcher2[Watcher2.Count - 1].Path = str;
-                                Watcher2[Watcher2.Count - 1].InternalBufferSize = 4 * 4096;
 
                                 AddFolder = str;
                                 GetDataFiles(2, true);
