@@ -56,7 +56,7 @@ namespace CurrentMonitor
 
             try
             {
-                sw = new StreamWriter(filename, false,Encoding.GetEncoding(65001));
+                sw = new StreamWriter(filename, false,Encoding.GetEncoding(Define.ENCODEDATA));
             }
             catch (IOException e)
             {

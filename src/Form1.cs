@@ -1345,7 +1345,7 @@ namespace CurrentMonitor
                     return false;
                 }
                 // CurDataPath takes the Data folder of the first subfolder.
-                def.CurDataPath = dirs[0] + "\\Data";
+                def.CurDataPath = dirs[0] + Define.MyDataPath;
             }
 
             if (p != 1)
@@ -1451,7 +1451,7 @@ namespace CurrentMonitor
                         {
                             // GetExtension keeps the case, so this comparison is case-sensitive
                             // and a file ending in .XML is skipped.
-                            if (Path.GetExtension(filepath) != ".xml") continue;
+                            if (Path.GetExtension(filepath) != Define.fileExt) continue;
 
                             // 進行中のファイルは読めない
                             DownloadDataInfo dinfo = null;
@@ -1769,8 +1769,7 @@ namespace CurrentMonitor
             // ファイルが変更された回数が多い場合
             if (lastUpdateFileChg != null && e.FullPath == lastUpdateFileChg)
             {
-                // This value is 0001-01-01 00:00, the default of an unset DateTime.
-                if (lastUpdateTimeChg != DateTime.Parse("0001/01/01 0:00:00"))
+                if (lastUpdateTimeChg != DateTime.MinValue)
                 {
                     // The same file written again less than 10 seconds after the last handled
                     // write is ignored. Example: last write 10:00:00, so 10:00:07 is skipped and
@@ -2045,7 +2044,7 @@ namespace CurrentMonitor
             StreamWriter sw;
             try
             {
-                sw = new StreamWriter(def.LogPath, true, Encoding.GetEncoding(65001));
+                sw = new StreamWriter(def.LogPath, true, Encoding.GetEncoding(Define.ENCODEDATA));
             }
             catch (System.IO.IOException)
             {
@@ -2316,7 +2315,7 @@ namespace CurrentMonitor
 
             string temp;
             ArrayList versions = new ArrayList();
-            using (StreamReader sr = new StreamReader(file, Encoding.GetEncoding(65001)))
+            using (StreamReader sr = new StreamReader(file, Encoding.GetEncoding(Define.ENCODEDATA)))
             {
                 while ((temp = sr.ReadLine()) != null)
                 {
@@ -2336,7 +2335,7 @@ namespace CurrentMonitor
 
         private void OpenHelpMenu_Click(object sender, EventArgs e)
         {
-            Help.ShowHelp(new Control(), "CurrentMonitor.chm");
+            Help.ShowHelp(new Control(), Define.help_file_name);
         }
 
         /// <summary>
@@ -2486,7 +2485,7 @@ namespace CurrentMonitor
             // ファイルが変更された回数が多い場合
             if (lastUpdateFileCreate != null && e.FullPath == lastUpdateFileCreate)
             {
-                if (lastUpdateTimeCreate != DateTime.Parse("0001/01/01 0:00:00"))
+                if (lastUpdateTimeCreate != DateTime.MinValue)
                 {
                     if (fi.LastWriteTime.Subtract(lastUpdateTimeCreate).TotalSeconds < 60) return;
                 }
