@@ -101,10 +101,10 @@ namespace CurrentMonitor
         {
             def = new Define();
             InitializeComponent();
-            // Columns 5 and 6 are LastT and LastT2. Their headers open the menu that switches
-            // between absolute and elapsed time.
-            dgv.Columns[5].HeaderCell.ContextMenuStrip = contextMenuStrip1;
-            dgv.Columns[6].HeaderCell.ContextMenuStrip = contextMenuStrip1;
+            // The headers of LastT and LastT2 open the menu that switches between absolute and
+            // elapsed time.
+            dgv.Columns["LastT"].HeaderCell.ContextMenuStrip = contextMenuStrip1;
+            dgv.Columns["LastT2"].HeaderCell.ContextMenuStrip = contextMenuStrip1;
 
             ViewTime.Checked = global::CurrentMonitor.Properties.Settings.Default.dgv_date_disp;
             PastTime.Checked = !global::CurrentMonitor.Properties.Settings.Default.dgv_date_disp;
@@ -112,7 +112,7 @@ namespace CurrentMonitor
             // Elapsed-time mode shows LastT2 in place of LastT.
             if (global::CurrentMonitor.Properties.Settings.Default.dgv_date_disp == false)
             {
-                dgv.Columns[5].Visible = false; dgv.Columns[6].Visible = true;
+                dgv.Columns["LastT"].Visible = false; dgv.Columns["LastT2"].Visible = true;
             }
 
             // Mode 0 scans the save folder and every share folder. There is no retry, so each file
@@ -304,7 +304,7 @@ namespace CurrentMonitor
                 }
             }
             // ヘッダカラム選択
-            else if (e.ColumnIndex == 4)
+            else if (e.ColumnIndex == dgv.Columns["btLevel_cnt"].Index)
             {
                 contextMenuStrip1.Show();
             }                                
@@ -1631,7 +1631,7 @@ namespace CurrentMonitor
             ChangeTimeDisp(true);
             global::CurrentMonitor.Properties.Settings.Default.dgv_date_disp = true;
             global::CurrentMonitor.Properties.Settings.Default.Save();
-            dgv.Columns[5].Visible = true; dgv.Columns[6].Visible = false;
+            dgv.Columns["LastT"].Visible = true; dgv.Columns["LastT2"].Visible = false;
         }
 
         /// <summary>
@@ -1644,7 +1644,7 @@ namespace CurrentMonitor
             ChangeTimeDisp(false);
             global::CurrentMonitor.Properties.Settings.Default.dgv_date_disp = false;
             global::CurrentMonitor.Properties.Settings.Default.Save();
-            dgv.Columns[5].Visible = false; dgv.Columns[6].Visible = true;
+            dgv.Columns["LastT"].Visible = false; dgv.Columns["LastT2"].Visible = true;
         }
 
         private void ChangeTimeDisp(bool p)
@@ -2141,8 +2141,8 @@ namespace CurrentMonitor
             }
             else
             {
-                TreeViewMenu.Items[0].Visible = false;
-                TreeViewMenu.Items[1].Visible = false;
+                DelMenu.Visible = false;
+                SaveTextFormMenu.Visible = false;
                 if (tView.Count() == 0)
                 {
                    treeView1.Visible = true;
@@ -2436,43 +2436,43 @@ namespace CurrentMonitor
             //数字ソート対応
             if (dgv.Columns[e.ColumnIndex].HeaderText == Properties.Resources.dgv_clm_3)
             {
-                // The battery header sorts by btLevel_cnt (column 4). The first click sorts
-                // descending and the next one flips it.
+                // The battery header sorts by btLevel_cnt. The first click sorts descending and
+                // the next one flips it.
                 if (dgv.SortOrder == System.Windows.Forms.SortOrder.None || dgv.SortOrder == System.Windows.Forms.SortOrder.Ascending)
                 {
-                    dgv.Sort(dgv.Columns[4], System.ComponentModel.ListSortDirection.Descending);
+                    dgv.Sort(dgv.Columns["btLevel_cnt"], System.ComponentModel.ListSortDirection.Descending);
                 }
                 else
                 {
-                    dgv.Sort(dgv.Columns[4], System.ComponentModel.ListSortDirection.Ascending);
+                    dgv.Sort(dgv.Columns["btLevel_cnt"], System.ComponentModel.ListSortDirection.Ascending);
                 }
             }
 
             //過去ログ時間順番ソート対応
-            if (e.ColumnIndex == 5)
+            if (e.ColumnIndex == dgv.Columns["LastT"].Index)
             {
-                // LastT (column 5) and LastT2 (column 6) both sort by Date_num (column 7), which
-                // holds the raw seconds of the last sample.
+                // LastT and LastT2 both sort by Date_num, which holds the raw seconds of the last
+                // sample.
                 if (dgv.SortOrder == System.Windows.Forms.SortOrder.None || dgv.SortOrder == System.Windows.Forms.SortOrder.Ascending)
                 {
-                    dgv.Sort(dgv.Columns[7], System.ComponentModel.ListSortDirection.Descending);
+                    dgv.Sort(dgv.Columns["Date_num"], System.ComponentModel.ListSortDirection.Descending);
                 }
                 else
                 {
-                    dgv.Sort(dgv.Columns[7], System.ComponentModel.ListSortDirection.Ascending);
+                    dgv.Sort(dgv.Columns["Date_num"], System.ComponentModel.ListSortDirection.Ascending);
                 }
             }
 
             //過去ログ時間順番ソート対応
-            if (e.ColumnIndex == 6)
+            if (e.ColumnIndex == dgv.Columns["LastT2"].Index)
             {
                 if (dgv.SortOrder == System.Windows.Forms.SortOrder.None || dgv.SortOrder == System.Windows.Forms.SortOrder.Ascending)
                 {
-                    dgv.Sort(dgv.Columns[7], System.ComponentModel.ListSortDirection.Descending);
+                    dgv.Sort(dgv.Columns["Date_num"], System.ComponentModel.ListSortDirection.Descending);
                 }
                 else
                 {
-                    dgv.Sort(dgv.Columns[7], System.ComponentModel.ListSortDirection.Ascending);
+                    dgv.Sort(dgv.Columns["Date_num"], System.ComponentModel.ListSortDirection.Ascending);
                 }
             }
         }
@@ -2830,8 +2830,8 @@ namespace CurrentMonitor
                 treeView1.SelectedNode = treeView1.GetNodeAt(e.X, e.Y);
                 if (treeView1.SelectedNode == null)
                 {
-                    TreeViewMenu.Items[0].Visible = false;
-                    TreeViewMenu.Items[1].Visible = false;
+                    DelMenu.Visible = false;
+                    SaveTextFormMenu.Visible = false;
                     return;
                 }
                 selectedNode = treeView1.SelectedNode;
@@ -2841,8 +2841,8 @@ namespace CurrentMonitor
                 // Folder nodes get no menu items.
                 if (selectedNode.ImageIndex == 0)
                 {
-                    TreeViewMenu.Items[0].Visible = false;
-                    TreeViewMenu.Items[1].Visible = false;
+                    DelMenu.Visible = false;
+                    SaveTextFormMenu.Visible = false;
                     return;
                 }
 
@@ -2850,18 +2850,17 @@ namespace CurrentMonitor
                 {
                     foreach (string str in global::CurrentMonitor.Properties.Settings.Default.share_folders)
                     {
-                        // Files under a share folder can be exported but not deleted. Item 0 is
-                        // DelMenu and item 1 is the export item.
+                        // Files under a share folder can be exported but not deleted.
                         if (RetGetFolderName(tree.SelectedNode.Name, 3) == str)
                         {
-                            TreeViewMenu.Items[0].Visible = false;
-                            TreeViewMenu.Items[1].Visible = true;
+                            DelMenu.Visible = false;
+                            SaveTextFormMenu.Visible = true;
                             return;
                         }
                     }
                 }
-                TreeViewMenu.Items[0].Visible = true;
-                TreeViewMenu.Items[1].Visible = true;
+                DelMenu.Visible = true;
+                SaveTextFormMenu.Visible = true;
             }
         }
 
