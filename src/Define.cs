@@ -89,7 +89,6 @@ namespace CurrentMonitor
             Thread.CurrentThread.CurrentCulture = new CultureInfo(this.LangStr);
 
             //グローバルカルチャの設定
-            CultureInfo i_culture = new CultureInfo(this.LangStr);
             CurrentMonitor.Properties.Resources.Culture = new CultureInfo(this.LangStr);
             this.LocaleNo = this.GetLocaleString();
             //カレント
@@ -184,7 +183,7 @@ namespace CurrentMonitor
         public void SetDateForm()
         {
             // Settings values outside 0 to 5 fall through to the ISO-like format of case 0.
-            this.date_form_no = (int)Properties.Settings.Default.op_date_form;
+            this.date_form_no = Properties.Settings.Default.op_date_form;
             switch (this.date_form_no)
             {
                 case 0:
@@ -226,11 +225,9 @@ namespace CurrentMonitor
 
         private void bg1_DoWork(object sender, DoWorkEventArgs e)
         {
-            int num = (int) e.Argument;
-            if (num == 10)
+            if ((int)e.Argument == 10)
             {
                 string str = string.Format(@"{0}\TdUpdateTool.exe", AppFolder);
-                Process p1 = new Process();
                 try
                 {
                     // The execute mode is passed to the tool as its sole command-line argument,

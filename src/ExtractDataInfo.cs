@@ -55,22 +55,19 @@ namespace CurrentMonitor
                             {
                                 case "time_diff":
                                     {
-                                        string str = reader.ReadString();
-                                        dinfo.time_diff = Convert.ToDouble(str); //時間ずれ
+                                        dinfo.time_diff = Convert.ToDouble(reader.ReadString()); //時間ずれ
                                     }
                                     break;
 
                                 case "std_bias":
                                     {
-                                        string str = reader.ReadString();
-                                        dinfo.std_bias= Convert.ToDouble(str); //標準時間時間ずれ
+                                        dinfo.std_bias = Convert.ToDouble(reader.ReadString()); //標準時間時間ずれ
                                     }
                                     break;
 
                                 case "dst_bias":
                                     {
-                                        string str = reader.ReadString();
-                                        dinfo.dst_bias = Convert.ToDouble(str); //夏時間時間ずれ
+                                        dinfo.dst_bias = Convert.ToDouble(reader.ReadString()); //夏時間時間ずれ
                                     }
                                     break;
 
@@ -185,9 +182,6 @@ namespace CurrentMonitor
                                                 //id取得
                                                 if (reader.Name == "id")
                                                 {
-                                                    //id取得
-                                                    string str = reader.Value;
-
                                                     //次の属性
                                                     reader.MoveToNextAttribute();
                                                 }
@@ -195,11 +189,10 @@ namespace CurrentMonitor
                                                 //時刻取得
                                                 if (reader.Name == "t")
                                                 {
-                                                    string str = reader.Value;
                                                     // get_time gets an entry for every "v" with a t
                                                     // attribute, but data_str only when the value is
                                                     // kept below, so the two lists can differ in length.
-                                                    get_time_list.Add(Convert.ToDouble(str));
+                                                    get_time_list.Add(Convert.ToDouble(reader.Value));
                                                 }
 
                                                 //欠損フラグチェック
@@ -209,10 +202,9 @@ namespace CurrentMonitor
                                                 {
                                                     if (reader.Name == "valid")
                                                     {
-                                                        string str = reader.Value;
                                                         // Only a value marked valid="false" is kept here;
                                                         // any other valid value adds no entry.
-                                                        if (str == "false")
+                                                        if (reader.Value == "false")
                                                         {
                                                             reader.Read();
                                                             data_str_list.Add(reader.Value);
@@ -316,8 +308,7 @@ namespace CurrentMonitor
             while (!fillRead)
             {
                 //５秒間でファイルを読み込めなかった場合
-                long nowStopSec = stopWatch.ElapsedMilliseconds;
-                if (nowStopSec > 5000)
+                if (stopWatch.ElapsedMilliseconds > 5000)
                 {
                     break;
                 }
@@ -352,22 +343,19 @@ namespace CurrentMonitor
                                 {
                                     case "time_diff":
                                         {
-                                            string str = reader.ReadString();
-                                            dinfo.time_diff = Convert.ToDouble(str); //時間ずれ
+                                            dinfo.time_diff = Convert.ToDouble(reader.ReadString()); //時間ずれ
                                         }
                                         break;
 
                                     case "std_bias":
                                         {
-                                            string str = reader.ReadString();
-                                            dinfo.std_bias = Convert.ToDouble(str); //標準時間時間ずれ
+                                            dinfo.std_bias = Convert.ToDouble(reader.ReadString()); //標準時間時間ずれ
                                         }
                                         break;
 
                                     case "dst_bias":
                                         {
-                                            string str = reader.ReadString();
-                                            dinfo.dst_bias = Convert.ToDouble(str); //夏時間時間ずれ
+                                            dinfo.dst_bias = Convert.ToDouble(reader.ReadString()); //夏時間時間ずれ
                                         }
                                         break;
 
@@ -467,9 +455,6 @@ namespace CurrentMonitor
                                                     //id取得
                                                     if (reader.Name == "id")
                                                     {
-                                                        //id取得
-                                                        string str = reader.Value;
-
                                                         //次の属性
                                                         reader.MoveToNextAttribute();
                                                     }
@@ -477,8 +462,7 @@ namespace CurrentMonitor
                                                     //時刻取得
                                                     if (reader.Name == "t")
                                                     {
-                                                        string str = reader.Value;
-                                                        get_time_list.Add(Convert.ToDouble(str));
+                                                        get_time_list.Add(Convert.ToDouble(reader.Value));
                                                     }
 
                                                     //欠損フラグチェック
@@ -488,8 +472,7 @@ namespace CurrentMonitor
                                                     {
                                                         if (reader.Name == "valid")
                                                         {
-                                                            string str = reader.Value;
-                                                            if (str == "false")
+                                                            if (reader.Value == "false")
                                                             {
                                                                 reader.Read();
                                                                 data_str_list.Add(reader.Value);

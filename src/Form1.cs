@@ -642,7 +642,6 @@ namespace CurrentMonitor
                     cnt++;
                 }
             }
-            g_dlg.g_disp = new gCtrl[g_cnt];
             g_dlg.g_disp = tmp_gCtrl;
             g_dlg.Refresh();
             graph_form[graph_form_count].Size = g_dlg.Size;
@@ -681,7 +680,6 @@ namespace CurrentMonitor
                     cnt++;
                 }
             }
-            g_dlg.g_disp = new gCtrl[g_cnt];
             g_dlg.g_disp = tmp_gCtrl;
             g_dlg.Refresh();
         }
@@ -1199,7 +1197,7 @@ namespace CurrentMonitor
             // Appends each info to _dataInfoList, to a grid row and to treeView1. Units with a
             // base go under a parent node named after that base; node keys are file paths.
             int index;
-            TreeNode node = new TreeNode();
+            TreeNode node;
 
             foreach (DownloadDataInfo dinfo in infos)
             {
@@ -1282,8 +1280,7 @@ namespace CurrentMonitor
                 List<DateTime> dif = new List<DateTime>();
                 for (int j = 0; j < _dataInfoList[l].get_time[i].Count(); j++)
                 {
-                    DateTime dif2 = startDT.AddSeconds(_dataInfoList[l].get_time[i][j]).AddMinutes(add);
-                    dif.Add(dif2);
+                    dif.Add(startDT.AddSeconds(_dataInfoList[l].get_time[i][j]).AddMinutes(add));
                 }
                 _dataInfoList[l].dt_time.Add(dif);
             }
@@ -1303,8 +1300,7 @@ namespace CurrentMonitor
                 List<DateTime> dif = new List<DateTime>();
                 for (int j = 0; j < dinfo.get_time[i].Count(); j++)
                 {
-                    DateTime dif2 = startDT.AddSeconds(dinfo.get_time[i][j]).AddMinutes(add);
-                    dif.Add(dif2);
+                    dif.Add(startDT.AddSeconds(dinfo.get_time[i][j]).AddMinutes(add));
                 }
                 dinfo.dt_time.Add(dif);
             }
@@ -1314,8 +1310,7 @@ namespace CurrentMonitor
         private void GetDataSettingMenu_Click(object sender, EventArgs e)
         {
             // The add-in needs the main window handle, found by the localized app caption.
-            string WinCaption = Properties.Resources.app_name;
-            IntPtr WinHandle = FindWindow(null, WinCaption);
+            IntPtr WinHandle = FindWindow(null, Properties.Resources.app_name);
 
             TDCRADDINMGR_API.TdCrSetup(WinHandle, def.CurPath, def.LocaleNo);
         }
@@ -1442,8 +1437,7 @@ namespace CurrentMonitor
             {
                 if (System.IO.Directory.Exists(dataDir[i]))
                 {
-                    string[] fileName;
-                    fileName = System.IO.Directory.GetFiles(dataDir[i]);
+                    string[] fileName = System.IO.Directory.GetFiles(dataDir[i]);
 
                     if (fileName.Count() != 0)
                     {
@@ -1690,13 +1684,11 @@ namespace CurrentMonitor
         /// </summary>
         private void bgWorker1_DoWork(object sender, DoWorkEventArgs e)
         {
-            int get_arg = (int)e.Argument;
             // Runs off the UI thread. Argument 100 with op_collect set runs the collection tool
             // and waits for it to finish.
-            if (get_arg == 100 && global::CurrentMonitor.Properties.Settings.Default.op_collect)
+            if ((int)e.Argument == 100 && global::CurrentMonitor.Properties.Settings.Default.op_collect)
             {
-                string WinCaption = Properties.Resources.app_name;
-                IntPtr WinHandle = FindWindow(null, WinCaption);
+                IntPtr WinHandle = FindWindow(null, Properties.Resources.app_name);
 
                 TDCRADDINMGR_API.TdCrRun(WinHandle, def.CurPath);
             }
@@ -1733,15 +1725,13 @@ namespace CurrentMonitor
 
         private void test1ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string WinCaption = Properties.Resources.app_name;
-            IntPtr WinHandle = FindWindow(null, WinCaption);
+            IntPtr WinHandle = FindWindow(null, Properties.Resources.app_name);
 
             TDCRADDINMGR_API.TdCrSetup(WinHandle, def.CurPath, def.LocaleNo);
         }
         private void test2ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string WinCaption = Properties.Resources.app_name;
-            IntPtr WinHandle = FindWindow(null, WinCaption);
+            IntPtr WinHandle = FindWindow(null, Properties.Resources.app_name);
 
             TDCRADDINMGR_API.TdCrRun(WinHandle, def.CurPath);
         }
@@ -1755,11 +1745,7 @@ namespace CurrentMonitor
             // ignored during that time.
             if (IsDataXmlCreateIn)
             {
-                DateTime now = System.DateTime.Now;
-                TimeSpan ts = now.Subtract(lastUpdateTimeCreate);
-                double diffSec = ts.TotalSeconds;
-
-                if (diffSec < 5)
+                if (DateTime.Now.Subtract(lastUpdateTimeCreate).TotalSeconds < 5)
                     return;
                 IsDataXmlCreateIn = false;
             }
@@ -1811,10 +1797,9 @@ namespace CurrentMonitor
             }
 
             // 更新ファイル情報の取得
-            DownloadDataInfo tmp_DownloadDataInfo = new DownloadDataInfo();
             // The two-argument ReadXMLFile returns a fresh info, which keeps the existing entry's
             // position.
-            tmp_DownloadDataInfo = ex_dinfo.ReadXMLFile(e.FullPath, _dataInfoList.Count());
+            DownloadDataInfo tmp_DownloadDataInfo = ex_dinfo.ReadXMLFile(e.FullPath, _dataInfoList.Count());
             tmp_DownloadDataInfo.index = com_index;
 
             // 電池電圧の取得
@@ -1895,8 +1880,7 @@ namespace CurrentMonitor
 
                         if (g_cnt > 0 || graph_form.Count() > 0)
                         {
-                            DateTime dt = tmp_DownloadDataInfo.dt_time[i].Last();
-                            DateTime date_now = dt.AddSeconds(-dispPeriod);
+                            DateTime date_now = tmp_DownloadDataInfo.dt_time[i].Last().AddSeconds(-dispPeriod);
 
                             int start_date_index = tmp_DownloadDataInfo.dt_time[i].BinarySearch(date_now);
                             if (start_date_index < 0)
@@ -2671,8 +2655,7 @@ namespace CurrentMonitor
             if (add_flag)
             {
                 // 一部のデータ個数を減らす
-                DateTime dt = dinfo.dt_time[i].Last();
-                DateTime date_now = dt.AddSeconds(-dispPeriod);
+                DateTime date_now = dinfo.dt_time[i].Last().AddSeconds(-dispPeriod);
 
                 for (int j = 0; j < ser.Points.Count(); j++)
                 {
@@ -2681,7 +2664,7 @@ namespace CurrentMonitor
                     // tooltip and are passed over.
                     if (ser.Points[j].ToolTip != "")
                     {
-                        string setTime = (ser.Points[j].ToolTip);
+                        string setTime = ser.Points[j].ToolTip;
                         setTime = setTime.Remove(setTime.IndexOf("\r"));
                         DateTime result;
                         if (DateTime.TryParse(setTime, out result) == true)
@@ -2984,7 +2967,6 @@ namespace CurrentMonitor
                         str++;
                     }
                 }
-                Array.Resize(ref tView, treeView.Count());
                 tView = treeView;
 
                 sel_Group.SelectedIndex = 0;
