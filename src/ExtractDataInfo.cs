@@ -14,9 +14,9 @@ namespace CurrentMonitor
         /// Returns false when the file is missing or parsing throws, leaving info untouched; info
         /// is only replaced once the whole file has been read.
         /// </summary>
-        public bool ReadXMLFile(string p, int count , ref DownloadDataInfo info)
+        public bool ReadXMLFile(string path, int count , ref DownloadDataInfo info)
         {
-            if (!File.Exists(p))
+            if (!File.Exists(path))
             {
                 return false;
             }
@@ -27,11 +27,11 @@ namespace CurrentMonitor
             try
             {
                 DownloadDataInfo dinfo = new DownloadDataInfo();
-                reader = new XmlTextReader(p);
+                reader = new XmlTextReader(path);
                 // With no resolver, external DTDs and entities are not fetched while reading the
                 // log.
                 reader.XmlResolver = null;
-                dinfo.file_path = p;
+                dinfo.file_path = path;
                 dinfo.index = count;
                 int ch_num = 0;	//測定チャンネル数
                 int v_num = 0;	//データ数
@@ -291,7 +291,7 @@ namespace CurrentMonitor
         /// out it returns whatever the last try filled in, and a missing file gives an empty
         /// object.
         /// </summary>
-        public DownloadDataInfo ReadXMLFile(string p , int count)
+        public DownloadDataInfo ReadXMLFile(string path , int count)
         {
             Stopwatch stopWatch = new Stopwatch();
             stopWatch.Start();
@@ -299,7 +299,7 @@ namespace CurrentMonitor
             DownloadDataInfo dinfo = new DownloadDataInfo();
             
             bool fillRead = false;
-            if (File.Exists(p) == false)
+            if (File.Exists(path) == false)
             {
                 return dinfo;
             }
@@ -317,11 +317,11 @@ namespace CurrentMonitor
                     // Started again on every try, so a failed attempt leaves nothing half-filled
                     // in the result.
                     dinfo = new DownloadDataInfo();
-                    reader = new XmlTextReader(p);
+                    reader = new XmlTextReader(path);
                     reader.XmlResolver = null;
                     // Set before parsing; the catch sets it back to false so the loop tries again.
                     fillRead = true;
-                    dinfo.file_path = p;
+                    dinfo.file_path = path;
                     dinfo.index = count;
                     int ch_num = 0;	//測定チャンネル数
                     int v_num = 0;	//データ数

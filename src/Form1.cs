@@ -95,7 +95,7 @@ namespace CurrentMonitor
         /// </summary>
         public string AddFolder;
 		
-        public List<System.IO.FileSystemWatcher> Watcher2 = new List<System.IO.FileSystemWatcher>();
+        public List<System.IO.FileSystemWatcher> shareWatchers = new List<System.IO.FileSystemWatcher>();
 		
         public Form1()
         {
@@ -130,7 +130,7 @@ namespace CurrentMonitor
                 {
                     if (System.IO.Directory.Exists(path))
                     {
-                        Watcher2.Add(NewShareWatcher(path));
+                        shareWatchers.Add(NewShareWatcher(path));
                     }
                 }
             }
@@ -422,9 +422,9 @@ namespace CurrentMonitor
             // g_cnt to 0, so the next first tab attaches them to the new form.
             if (g_cnt == 0)
             {
-                g_dlg.myevent += new GraphTabForm.MyEventHandler(CloseTab);
-                g_dlg.myevent2 += new GraphTabForm.MyEventHandler(ViewSeparate);
-                g_dlg.myevent3 += new GraphTabForm.MyEventHandler(CloseSelectTab);
+                g_dlg.close_event += new GraphTabForm.MyEventHandler(CloseTab);
+                g_dlg.separate_event += new GraphTabForm.MyEventHandler(ViewSeparate);
+                g_dlg.close_tab_event += new GraphTabForm.MyEventHandler(CloseSelectTab);
             }
             g_cnt++;
 
@@ -725,7 +725,7 @@ namespace CurrentMonitor
                             if (!global::CurrentMonitor.Properties.Settings.Default.share_folders.Contains(str))
                             {
                                 global::CurrentMonitor.Properties.Settings.Default.share_folders.Add(str);
-                                Watcher2.Add(NewShareWatcher(str));
+                                shareWatchers.Add(NewShareWatcher(str));
 
                                 AddFolder = str;
                                 GetDataFiles(2, true);
@@ -741,12 +741,12 @@ namespace CurrentMonitor
                         {
                             global::CurrentMonitor.Properties.Settings.Default.share_folders.Remove(path);
 
-                            for (int j = 0; j < Watcher2.Count; j++)
+                            for (int j = 0; j < shareWatchers.Count; j++)
                             {
-                                if (Watcher2[j].Path == path)
+                                if (shareWatchers[j].Path == path)
                                 {
-                                    Watcher2[j].Dispose();
-                                    Watcher2.RemoveAt(j);
+                                    shareWatchers[j].Dispose();
+                                    shareWatchers.RemoveAt(j);
                                     break;
                                 }
                             }
@@ -759,28 +759,28 @@ namespace CurrentMonitor
 
                                 for (int k = 0; k < tree.Nodes.Count; k++)
                                 {
-                                    TreeNode test = tree.Nodes[k];
+                                    TreeNode root = tree.Nodes[k];
                                     // A unit without a base is a root node keyed by its file path; it
                                     // is removed below only when it comes from the folder.
-                                    if (test.ImageIndex == 1 && RetGetFolderName(test.Name, 3) != path) continue;
+                                    if (root.ImageIndex == 1 && RetGetFolderName(root.Name, 3) != path) continue;
                                     int exist = 1;
                                     // Removes leading children from the folder until the first
                                     // child comes from elsewhere. A parent that runs out of
                                     // children is removed.
                                     while (exist != 0)
                                     {
-                                        if (test.GetNodeCount(true) == 0)
+                                        if (root.GetNodeCount(true) == 0)
                                         {
-                                            test.Remove();
+                                            root.Remove();
                                             break;
                                         }
 
                                         // Node keys hold file paths, and stripping three segments
                                         // maps a data file to the folder it was found under.
                                         // Example: D:\S\U1\Data\a.xml gives D:\S.
-                                        if (RetGetFolderName(test.FirstNode.Name, 3) == path)
+                                        if (RetGetFolderName(root.FirstNode.Name, 3) == path)
                                         {
-                                            test.FirstNode.Remove();
+                                            root.FirstNode.Remove();
                                             exist = 1;
                                         }
                                         else
@@ -789,25 +789,25 @@ namespace CurrentMonitor
 
                                     // Then walks the remaining siblings and removes each one that
                                     // comes from the folder.
-                                    TreeNode test2 = test.FirstNode;
-                                    int num = test.GetNodeCount(false);
+                                    TreeNode child = root.FirstNode;
+                                    int num = root.GetNodeCount(false);
                                     num = num - 1 + exist;
                                     for (int l = 0; l < num; l++)
                                     {
-                                        if (RetGetFolderName(test2.NextNode.Name, 3) == path)
+                                        if (RetGetFolderName(child.NextNode.Name, 3) == path)
                                         {
-                                            test2.NextNode.Remove();
+                                            child.NextNode.Remove();
                                             exist = 1;
                                         }
                                         else
-                                            test2 = test2.NextNode;
+                                            child = child.NextNode;
                                     }
 
                                     // k is stepped back so that the root moving into this slot is
                                     // not skipped.
-                                    if (test.GetNodeCount(true) == 0)
+                                    if (root.GetNodeCount(true) == 0)
                                     {
-                                        test.Remove();
+                                        root.Remove();
                                         k--;
                                     }
                                 }
@@ -870,43 +870,43 @@ namespace CurrentMonitor
 
                         for (int k = 0; k < tree.Nodes.Count; k++)
                         {
-                            TreeNode test = tree.Nodes[k];
+                            TreeNode root = tree.Nodes[k];
                             // A unit without a base is removed only when it comes from the old folder.
-                            if (test.ImageIndex == 1 && RetGetFolderName(test.Name, 3) != prev_path) continue;
+                            if (root.ImageIndex == 1 && RetGetFolderName(root.Name, 3) != prev_path) continue;
                             int exist = 1;
                             while (exist != 0)
                             {
-                                if (test.GetNodeCount(true) == 0)
+                                if (root.GetNodeCount(true) == 0)
                                 {
-                                    test.Remove();
+                                    root.Remove();
                                     break;
                                 }
 
-                                if (RetGetFolderName(test.FirstNode.Name, 3) == prev_path)
+                                if (RetGetFolderName(root.FirstNode.Name, 3) == prev_path)
                                 {
-                                    test.FirstNode.Remove();
+                                    root.FirstNode.Remove();
                                     exist = 1;
                                 }
                                 else exist = 0;
                             }
 
-                            TreeNode test2 = test.FirstNode;
-                            int num = test.GetNodeCount(false);
+                            TreeNode child = root.FirstNode;
+                            int num = root.GetNodeCount(false);
                             num = num - 1 + exist;
                             for (int l = 0; l < num; l++)
                             {
-                                if (RetGetFolderName(test2.NextNode.Name, 3) == prev_path)
+                                if (RetGetFolderName(child.NextNode.Name, 3) == prev_path)
                                 {
-                                    test2.NextNode.Remove();
+                                    child.NextNode.Remove();
                                     exist = 1;
                                 }
                                 else
-                                    test2 = test2.NextNode;
+                                    child = child.NextNode;
                             }
 
-                            if (test.GetNodeCount(true) == 0)
+                            if (root.GetNodeCount(true) == 0)
                             {
-                                test.Remove();
+                                root.Remove();
                                 k--;
                             }
                         }
@@ -1000,7 +1000,7 @@ namespace CurrentMonitor
                             if (!global::CurrentMonitor.Properties.Settings.Default.share_folders.Contains(str))
                             {
                                 global::CurrentMonitor.Properties.Settings.Default.share_folders.Add(str);
-                                Watcher2.Add(NewShareWatcher(str));
+                                shareWatchers.Add(NewShareWatcher(str));
 
                                 AddFolder = str;
                                 GetDataFiles(2, true);
@@ -1218,7 +1218,7 @@ namespace CurrentMonitor
                 else
                 {
                     // 親機情報が登録されているファイル名取得
-                    string unit_name = _dataInfoList[index].file_path;
+                    string path = _dataInfoList[index].file_path;
                     bool judge = false;
 
                     // 親機名の登録先を探し、あった場合そこに追加
@@ -1228,7 +1228,7 @@ namespace CurrentMonitor
                         {
                             // The new node is checked below: checking a base that is already
                             // checked raises no AfterCheck for it.
-                            node = nd.Nodes.Add(unit_name, _dataInfoList[index].remote_name, 1, 1);
+                            node = nd.Nodes.Add(path, _dataInfoList[index].remote_name, 1, 1);
                             nd.Checked = true;
                             judge = true;
                             break;
@@ -1240,9 +1240,9 @@ namespace CurrentMonitor
                     {
                         if (node.Text != _dataInfoList[index].base_name)
                         {
-                            node = treeView1.Nodes.Add(unit_name, _dataInfoList[index].base_name, 0, 0);
+                            node = treeView1.Nodes.Add(path, _dataInfoList[index].base_name, 0, 0);
                         }
-                        node.Nodes.Add(unit_name, _dataInfoList[index].remote_name, 1, 1);
+                        node.Nodes.Add(path, _dataInfoList[index].remote_name, 1, 1);
                     }
                 }
                 node.Checked = true;
@@ -1277,12 +1277,12 @@ namespace CurrentMonitor
             // 最終秒から最終日時を計算
             for (int i = 0; i < _dataInfoList[l].unit.Count(); i++)
             {
-                List<DateTime> dif = new List<DateTime>();
+                List<DateTime> dt_list = new List<DateTime>();
                 for (int j = 0; j < _dataInfoList[l].get_time[i].Count(); j++)
                 {
-                    dif.Add(startDT.AddSeconds(_dataInfoList[l].get_time[i][j]).AddMinutes(add));
+                    dt_list.Add(startDT.AddSeconds(_dataInfoList[l].get_time[i][j]).AddMinutes(add));
                 }
-                _dataInfoList[l].dt_time.Add(dif);
+                _dataInfoList[l].dt_time.Add(dt_list);
             }
         }
 
@@ -1297,12 +1297,12 @@ namespace CurrentMonitor
             // 最終秒から最終日時を計算
             for (int i = 0; i < dinfo.unit.Count(); i++)
             {
-                List<DateTime> dif = new List<DateTime>();
+                List<DateTime> dt_list = new List<DateTime>();
                 for (int j = 0; j < dinfo.get_time[i].Count(); j++)
                 {
-                    dif.Add(startDT.AddSeconds(dinfo.get_time[i][j]).AddMinutes(add));
+                    dt_list.Add(startDT.AddSeconds(dinfo.get_time[i][j]).AddMinutes(add));
                 }
-                dinfo.dt_time.Add(dif);
+                dinfo.dt_time.Add(dt_list);
             }
             return dinfo;
         }
@@ -1316,17 +1316,17 @@ namespace CurrentMonitor
         }
 
         /// <summary>
-        /// p = 0 scans the save folder plus every share folder, p = 1 the save folder only, and p =
-        /// 2 AddFolder only. Each subfolder's Data folder is read. retry allows 5 seconds in total
-        /// for unreadable files. Returns false when the save folder (p 0 or 1) or AddFolder is
-        /// missing, or when the save folder has no subfolders.
+        /// mode 0 scans the save folder plus every share folder, mode 1 the save folder only, and
+        /// mode 2 AddFolder only. Each subfolder's Data folder is read. retry allows 5 seconds in
+        /// total for unreadable files. Returns false when the save folder (mode 0 or 1) or
+        /// AddFolder is missing, or when the save folder has no subfolders.
         /// </summary>
-        private bool GetDataFiles(int p, bool retry)
+        private bool GetDataFiles(int mode, bool retry)
         {
             int count = 0;
             string[] dirs = new string[1];
 
-            if (p != 2)
+            if (mode != 2)
             {
                 if (!System.IO.Directory.Exists(def.CurPath))
                 {
@@ -1343,9 +1343,9 @@ namespace CurrentMonitor
                 def.CurDataPath = dirs[0] + Define.MyDataPath;
             }
 
-            if (p != 1)
+            if (mode != 1)
             {
-                if(p == 2)
+                if(mode == 2)
                 {
                     if (AddFolder != null)
                     {
@@ -1393,7 +1393,7 @@ namespace CurrentMonitor
             string[] dataDirs = new string[dirs.Count()];
             // Scans of several folders also record each Data path in shareFol; null slots are
             // skipped.
-            if (p == 1 || dirs.Count() == 1)
+            if (mode == 1 || dirs.Count() == 1)
             {
                 for (int i = 0; i < dirs.Count(); i++)
                 {
@@ -1404,7 +1404,7 @@ namespace CurrentMonitor
             {
                 for (int i = 0; i < dirs.Count(); i++)
                 {
-                    if (p != 1)
+                    if (mode != 1)
                     {
                         if (dirs[i] != null)
                         {
@@ -1512,16 +1512,16 @@ namespace CurrentMonitor
         }
 
         /// <summary>
-        /// Shows the rows for a checked node, where p is its image index. 1 shows the one row with
-        /// this file path and remote name. 0 shows the rows of that base unit, limited to the
+        /// Shows the rows for a checked node by its image index. 1 shows the one row with this file
+        /// path and remote name. 0 shows the rows of that base unit, limited to the
         /// selected group's members in a group view.
         /// </summary>
-        private void TreeViewChecked(int p, string name, string text)
+        private void TreeViewChecked(int image_index, string name, string text)
         {
             for (int i = 0; i < dgv.Rows.Count; i++)
             {
                 string path = dgv["FilePath", i].Value.ToString();
-                if (p == 1)
+                if (image_index == 1)
                 {
                     if (path == name && dgv["RemoteUnit", i].Value.ToString() == text)
                     {
@@ -1529,12 +1529,12 @@ namespace CurrentMonitor
                         break;
                     }
                 }
-                else if (p == 0)
+                else if (image_index == 0)
                 {
-                    int selend = 0;
-                    if (sel_Group.SelectedIndex != -1) selend = sel_Group.SelectedIndex;
+                    int sel_index = 0;
+                    if (sel_Group.SelectedIndex != -1) sel_index = sel_Group.SelectedIndex;
 
-                    if (selend == 0)
+                    if (sel_index == 0)
                     {
                         if (Convert.ToString(dgv["BaseUnit", i].Value) == text)
                         {
@@ -1545,9 +1545,9 @@ namespace CurrentMonitor
                     {
                         if (Convert.ToString(dgv["BaseUnit", i].Value) == text)
                         {
-                            for (int j = 0; j < g_info[selend - 1].member_path.Count; j++)
+                            for (int j = 0; j < g_info[sel_index - 1].member_path.Count; j++)
                             {
-                                if (dgv["RemoteUnit", i].Value.ToString() == g_info[selend - 1].member_remote[j] && dgv["FilePath", i].Value.ToString() == g_info[selend - 1].member_path[j])
+                                if (dgv["RemoteUnit", i].Value.ToString() == g_info[sel_index - 1].member_remote[j] && dgv["FilePath", i].Value.ToString() == g_info[sel_index - 1].member_path[j])
                                 {
                                     dgv.Rows[i].Visible = true;
                                     break;
@@ -1641,7 +1641,7 @@ namespace CurrentMonitor
             dgv.Columns["LastT"].Visible = false; dgv.Columns["LastT2"].Visible = true;
         }
 
-        private void ChangeTimeDisp(bool p)
+        private void ChangeTimeDisp(bool date_disp)
         {
             foreach (DataGridViewRow dgvrow in dgv.Rows)
             {
@@ -1880,14 +1880,14 @@ namespace CurrentMonitor
 
                         if (g_cnt > 0 || graph_form.Count() > 0)
                         {
-                            DateTime date_now = tmp_DownloadDataInfo.dt_time[i].Last().AddSeconds(-dispPeriod);
+                            DateTime start_time = tmp_DownloadDataInfo.dt_time[i].Last().AddSeconds(-dispPeriod);
 
-                            int start_date_index = tmp_DownloadDataInfo.dt_time[i].BinarySearch(date_now);
+                            int start_date_index = tmp_DownloadDataInfo.dt_time[i].BinarySearch(start_time);
                             if (start_date_index < 0)
                             {
                                 for (int j = 0; j < tmp_DownloadDataInfo.get_time[i].Count(); j++)
                                 {
-                                    if (tmp_DownloadDataInfo.dt_time[i][j] > date_now)
+                                    if (tmp_DownloadDataInfo.dt_time[i][j] > start_time)
                                     {
                                         start_date_index = j;
                                         break;
@@ -2082,18 +2082,18 @@ namespace CurrentMonitor
                 }
             }
 
-            List<string> buff1 = g_info[i - 1].member_base;
-            List<string> buff2 = g_info[i - 1].member_remote;
-            List<string> buff3 = g_info[i - 1].member_path;
+            List<string> member_base = g_info[i - 1].member_base;
+            List<string> member_remote = g_info[i - 1].member_remote;
+            List<string> member_path = g_info[i - 1].member_path;
             // データグリッドビューの更新
             for (int j = 0; j < dgv.RowCount; j++)
             {
                 dgv.Rows[j].Visible = false;
 
-                for (int k = 0; k < buff1.Count; k++)
+                for (int k = 0; k < member_base.Count; k++)
                 {
                     // グループ設定でTreeViewがないとき順番は日付から検索
-                    if (Convert.ToString(dgv["BaseUnit", j].Value) == buff1[k] && dgv["RemoteUnit", j].Value.ToString() == buff2[k] && dgv["FilePath", j].Value.ToString() == buff3[k])
+                    if (Convert.ToString(dgv["BaseUnit", j].Value) == member_base[k] && dgv["RemoteUnit", j].Value.ToString() == member_remote[k] && dgv["FilePath", j].Value.ToString() == member_path[k])
                     {
                         // With no top node, member rows are shown without consulting the tree.
                         if (tView[i - 1].TopNode == null)
@@ -2547,17 +2547,17 @@ namespace CurrentMonitor
         private void Watcher1_Deleted(object sender, FileSystemEventArgs e)
         {
             // データ情報中から削除したファイルの情報を探す
-            DownloadDataInfo test = null;
+            DownloadDataInfo dinfo = null;
             int k;
             for (k = 0; k < _dataInfoList.Count; k++)
             {
                 if (_dataInfoList[k].file_path == e.FullPath)
                 {
-                    test = _dataInfoList[k];
+                    dinfo = _dataInfoList[k];
                     break;
                 }
             }
-            if (test == null) return;
+            if (dinfo == null) return;
 
             // ツリービューから削除するノードを探す
             TreeNode bufnode = null;
@@ -2566,17 +2566,17 @@ namespace CurrentMonitor
             {
                 // A unit with a base is matched by base and remote names under the root nodes; a
                 // unit without a base is a root node keyed by its file path.
-                if (test.base_name == null && nodeitems[i].Name == test.file_path)
+                if (dinfo.base_name == null && nodeitems[i].Name == dinfo.file_path)
                 {
                     bufnode = nodeitems[i];
                     break;
                 }
-                if (nodeitems[i].Text == test.base_name)
+                if (nodeitems[i].Text == dinfo.base_name)
                 {
                     TreeNodeCollection nodeitems2 = nodeitems[i].Nodes;
                     for (int j = 0; j < nodeitems2.Count; j++)
                     {
-                        if (nodeitems2[j].Text == test.remote_name)
+                        if (nodeitems2[j].Text == dinfo.remote_name)
                         {
                             bufnode = nodeitems2[j];
                             break;
@@ -2603,14 +2603,14 @@ namespace CurrentMonitor
             {
                 //名称が合致している行があれば消去(単名の場合親も比較)
                 DataGridViewRow row = dgv.Rows[i];
-                if ((string)row.Cells["BaseUnit"].Value == test.base_name && (string)row.Cells["RemoteUnit"].Value == test.remote_name)
+                if ((string)row.Cells["BaseUnit"].Value == dinfo.base_name && (string)row.Cells["RemoteUnit"].Value == dinfo.remote_name)
                 {
                     dgv.Rows.RemoveAt(i);
                 }
             }
 
             // データ情報消去
-            _dataInfoList.Remove(test);
+            _dataInfoList.Remove(dinfo);
         }
 
         /// <summary>
@@ -2655,7 +2655,7 @@ namespace CurrentMonitor
             if (add_flag)
             {
                 // 一部のデータ個数を減らす
-                DateTime date_now = dinfo.dt_time[i].Last().AddSeconds(-dispPeriod);
+                DateTime start_time = dinfo.dt_time[i].Last().AddSeconds(-dispPeriod);
 
                 for (int j = 0; j < ser.Points.Count(); j++)
                 {
@@ -2669,7 +2669,7 @@ namespace CurrentMonitor
                         DateTime result;
                         if (DateTime.TryParse(setTime, out result) == true)
                         {
-                            if (date_now > result)
+                            if (start_time > result)
                             {
                                 // Point j and the empty points before it go, and the new first
                                 // point is looked at next.
@@ -2874,8 +2874,8 @@ namespace CurrentMonitor
                 string path = saveFileDialog1.FileName;
                 if (path != "")
                 {
-                    CreateCSVFile dlg = new CreateCSVFile(path, dinfo);
-                    if (dlg.CreateText(path, def.date_form, def.ci))
+                    CreateCSVFile csv = new CreateCSVFile(path, dinfo);
+                    if (csv.CreateText(path, def.date_form, def.ci))
                     {
                         MessageBox.Show(Properties.Resources.save_csv_mes, Properties.Resources.app_name);
                     }
@@ -2920,9 +2920,9 @@ namespace CurrentMonitor
             //対象のデータ情報に子機情報を記録
             DialogResult dialogResult = settingForm.ShowDialog();
             // g_info takes the dialog's list unless it was cancelled. OK applies new groups
-            // (flag 1) and changed groups (flag 2), No deletes group buf, Abort only selects it,
-            // and Yes renames it. The combo index is the group index + 1.
-            int buf = settingForm.index;
+            // (flag 1) and changed groups (flag 2), No deletes the group at gr_index, Abort only
+            // selects it, and Yes renames it. The combo index is the group index + 1.
+            int gr_index = settingForm.index;
             if (dialogResult != DialogResult.Cancel) g_info = settingForm.g_info_temp;
             if (dialogResult == DialogResult.OK)
             {
@@ -2948,23 +2948,23 @@ namespace CurrentMonitor
                         SetTreeViewInfo(i);
                     }
                 }
-                sel_Group.SelectedIndex = buf + 1;
+                sel_Group.SelectedIndex = gr_index + 1;
             }
             else if (dialogResult == DialogResult.No)
             {
-                sel_Group.Items.RemoveAt(buf + 1);
+                sel_Group.Items.RemoveAt(gr_index + 1);
 
                 // tView drops the deleted group's tree and keeps the others in order, so tView[i]
                 // still matches g_info[i].
                 TreeView[] treeView = new TreeView[tView.Count() - 1];
 
-                int str = 0;
+                int cnt = 0;
                 for (int i = 0; i < tView.Count(); i++)
                 {
-                    if (i != buf)
+                    if (i != gr_index)
                     {
-                        treeView[str] = tView[i];
-                        str++;
+                        treeView[cnt] = tView[i];
+                        cnt++;
                     }
                 }
                 tView = treeView;
@@ -2994,11 +2994,11 @@ namespace CurrentMonitor
             }
             else if (dialogResult == DialogResult.Abort)
             {
-                sel_Group.SelectedIndex = buf + 1;
+                sel_Group.SelectedIndex = gr_index + 1;
             }
             else if (dialogResult == DialogResult.Yes)
             {
-                sel_Group.Items[buf + 1] = g_info[buf].gr_name;
+                sel_Group.Items[gr_index + 1] = g_info[gr_index].gr_name;
             }
         }
 

@@ -10,9 +10,9 @@ namespace CurrentMonitor
     public partial class GraphTabForm : Form
     {
         public delegate void MyEventHandler();
-        public event MyEventHandler myevent;   // タブ移動時のイベント
-        public event MyEventHandler myevent2;   // 選択タブ独立表示のイベント
-        public event MyEventHandler myevent3;   // 選択したタブを削除のイベント
+        public event MyEventHandler close_event;   // タブ移動時のイベント
+        public event MyEventHandler separate_event;   // 選択タブ独立表示のイベント
+        public event MyEventHandler close_tab_event;   // 選択したタブを削除のイベント
 
         // 別画面(gCtrl)表示画面リストの初期化　
         public gCtrl[] g_disp = new gCtrl[0];
@@ -30,7 +30,7 @@ namespace CurrentMonitor
             tabControl1.TabPages.Clear();
             // The event is raised without a null check, so an owner must subscribe before the form
             // closes.
-            myevent();
+            close_event();
             g_disp = new gCtrl[0];
         }
         private void GraphTabForm_ResizeEnd(object sender, EventArgs e)
@@ -142,7 +142,7 @@ namespace CurrentMonitor
             if (tabControl1.TabCount == 1)    // タブが消えていたらreturnする
                 return;
 
-            myevent2();  // 選択タブ独立表示イベント
+            separate_event();  // 選択タブ独立表示イベント
         }
         private void GraphTabForm_Activated(object sender, EventArgs e)
         {
@@ -178,7 +178,7 @@ namespace CurrentMonitor
         private void CloseSelTabMenu_Click(object sender, EventArgs e)
         {
             selected = tabControl1.SelectedIndex;
-            myevent3();  // 選択タブを削除イベント
+            close_tab_event();  // 選択タブを削除イベント
         }
 
         private void ResetZoomMenu_Click(object sender, EventArgs e)

@@ -72,13 +72,13 @@ namespace CurrentMonitor
                     if (!double.IsNaN(series.Points[i].XValue))
                     {
                         // Only the text changes; the point keeps its time.
-                        DateTime tmp2 = DateTime.FromOADate(series.Points[i].XValue);
+                        DateTime tmp = DateTime.FromOADate(series.Points[i].XValue);
 
                         if (series.Points[i].ToolTip != "")
                         {
                             string tooltip = series.Points[i].ToolTip;
                             string rsp = tooltip.Remove(tooltip.IndexOf("\r"));
-                            string sp = tmp2.ToString(date_form, ci);
+                            string sp = tmp.ToString(date_form, ci);
                             series.Points[i].ToolTip = tooltip.Replace(rsp, sp);
                         }
                     }
