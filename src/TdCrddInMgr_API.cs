@@ -27,9 +27,6 @@ namespace CurrentMonitor
     }
 
 
-    /// <summary>
-    /// Has no members and is not referenced by the shown code.
-    /// </summary>
     internal class DllImportClass
     {
     }
